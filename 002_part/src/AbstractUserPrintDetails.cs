@@ -139,7 +139,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
 
             // Passed to MFPEntry exactly as received; it may be null if the query string lacks it.
             string UISessionId = Request.QueryString["UISessionId"];
-            Helper.MFPEntry(GetHidSerialNumber(), GetHidDeviceId()
+            MFPEntry(GetHidSerialNumber(), GetHidDeviceId()
                 , GetHidUserMfpLoginId(), GetHidIpAddress(), url, UISessionId);
         }
         catch (Exception ex)
@@ -178,7 +178,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
     {
         string serialNumber = GetHidSerialNumber();
         RemoveMfpUiApplicationItem(serialNumber);
-        Helper.MFPExit(GetHidSerialNumber(), GetHidDeviceId());
+        MFPExit(GetHidSerialNumber(), GetHidDeviceId());
     }
 
     public void btnEntry_OnClick(object sender, EventArgs e)
@@ -187,7 +187,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
         {
             return;
         }
-        Helper.MFPEntry(GetHidSerialNumber(), GetHidDeviceId()
+        MFPEntry(GetHidSerialNumber(), GetHidDeviceId()
             , GetHidUserMfpLoginId(), GetHidIpAddress());
     }
 

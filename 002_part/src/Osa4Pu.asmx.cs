@@ -59,7 +59,7 @@ public class Osa4Pu : System.Web.Services.WebService
             }
             string url = string.Format("{0}/Default.aspx?op=iccardlogin&iccard_id={1}", virtualPath, HttpUtility.UrlEncode(cardID));
             LogHelper.WriteInfoLog("LoginOnPU_TCPIPCardReader MFPSN:" + printer.MFPSN + ", DeviceId:" + deviceID + ", URL:" + url);
-            Helper.ShowScreen(printer.MFPSN, deviceID, url);
+            Helper.DeviceSession.ShowScreen(printer.MFPSN, deviceID, url);
         }
         catch (Exception ex)
         {

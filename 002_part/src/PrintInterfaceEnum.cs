@@ -3,7 +3,8 @@
 /// </summary>
 public enum E_EA_OSA_TYPE
 {
-   OSA20=0,OSA30=1,OSA40=2,OSAMAIN=3
+   OSA20=0,OSA30=1,OSA40=2,OSAMAIN=3,
+   V1=4,Other=5,bw=6,WEB21=7,MFP=8,ONEQQ_CARD=9,PRINT=10
 }
 
 /// <summary>
@@ -88,7 +89,7 @@ public enum E_EA_MESSAGE_TYPE
 /// </summary>
 public enum E_EA_COLOR_TYPE
 {
-    BWCOLOR=0,FULLCOLOR=1,COLOR256=2
+    BWCOLOR=0,FULLCOLOR=1,COLOR256=2,unknow=3
 }
 
 public enum E_EA_DUPLEX_TYPE

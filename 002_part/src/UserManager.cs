@@ -459,7 +459,7 @@ public class UserManager
     // 获取该终端功能条目基本限制信息
     private UtilCommon.MFPJob GetMFPJobInfoByLimitsType(LIMITS_TYPE userlimits, LIMIT_TYPE userlimit)
     {
-        return Helper.GetMFPJob(userlimits.sysname, userlimit.sysname);
+        return UtilCommon.GetMFPJob(userlimits.sysname, userlimit.sysname);
     }
 
 }

@@ -55,16 +55,16 @@ public partial class _Default : BasePage
         {
             osaPage = "OsaMain.aspx";
 
-            if (E_EA_OSA_TYPE.BrowserOsa4 == model.OSAVersion)
+            if (E_EA_OSA_TYPE.OSA40 == model.OSAVersion)
             {
                 osaPage = "OsaMain4.aspx";
             }
         }
         else
         {
-            if (E_EA_OSA_TYPE.EmbeddedOsa2 == model.OSAVersion)
+            if (E_EA_OSA_TYPE.OSA20 == model.OSAVersion)
             {
-                if (E_EA_COLOR_TYPE.BlackAndWhite == model.ColorMode)
+                if (E_EA_COLOR_TYPE.BWCOLOR == model.ColorMode)
                 {
                     osaPage = "OsaMain2BWMfp.aspx";
                 }

@@ -31,12 +31,12 @@ public class JobLists : System.Web.UI.Page
         // ThreadAbortException reaches the catch below.
         Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor2.aspx", false);
       }
-      else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.V3) || mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.Other))
+      else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.OSA30) || mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.Other))
       {
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetails.aspx");
         Response.Redirect(@"~/MFPScreen/UserPrintDetails.aspx", false);
       }
-      else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.V4))
+      else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.OSA40))
       {
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetailsFor4.aspx");
         Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor4.aspx", false);

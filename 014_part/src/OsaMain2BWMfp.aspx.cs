@@ -5,8 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Selnevel.Platform.Exceptions;
-using Selnevel.Platform.Log;
 /// <summary>
 /// OsaMain2BWMfp
 /// <para>LoginMain画面</para>

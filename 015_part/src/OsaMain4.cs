@@ -5,10 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using PolymerFareSystem;
-using OSA;
-using Net.TorriLor.LogUtility;
-using UtilMyDB.DAPro;
 
 using System.CodeDom.Compiler;
 using System.Resources;
@@ -28,7 +24,6 @@ using System.Web.UI.WebControls.WebParts;
 using Resources;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
-using Brirevia.BrireviaIni;
 
 
 public class OsaMain4 : MainOSA, System.Web.SessionState.IRequiresSessionState

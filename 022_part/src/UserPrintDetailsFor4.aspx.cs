@@ -10,11 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data;
 using System.Data.SqlClient;
 using PrintControl.Common;
-using PhotoCopierPrintController;
-using WindowsDbLib.DataBase.MicrosoftSqlServerDbImplementation;
-using PrintControl.Common.DbDutility;
 using System.Xml.Serialization;
-using LiveDataClient;
 
 public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, IRequiresSessionState
 {

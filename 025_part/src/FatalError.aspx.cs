@@ -44,7 +44,7 @@ public class FatalError : Page, IRequiresSessionState
                 {
                     strUuid = Helper.DeviceSession.GetSerialnumberByUuid(strUuid);
                 }
-                Helper.ShowScreen(strUuid, strDeviceId, "Default.aspx");
+                Helper.DeviceSession.ShowScreen(strUuid, strDeviceId, "Default.aspx");
             }
         }
         catch { }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using EIPUtil;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;

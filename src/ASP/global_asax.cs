@@ -1,0 +1,1 @@
+namespace ASP { public class global_asax : Global { } }
