@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Web.Hosting;
 using System.Web.Configuration;
 
 namespace Helper
@@ -26,8 +24,7 @@ namespace Helper
             {
                 return path;
             }
-            string root = HostingEnvironment.ApplicationPhysicalPath ?? AppDomain.CurrentDomain.BaseDirectory;
-            return Path.Combine(root, path.Substring(2));
+            return Path.Combine(PrintControl.Common.Utility.GetInstallPath(), path.Substring(2));
         }
 
         /// <summary>

@@ -1,14 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using PrintControl.BO;
-using PrintControl.Common;
 using PrintControl.Entity;
 
 namespace PrintControl.Business
 {
+    /// <summary>
+    /// The sessions the MFPs opened with this application.
+    /// </summary>
     public static class DeviceSessionBLL
     {
-        public static DeviceSessionEntity GetDeviceSessionBySerialNumber(string serialNumber) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The MFP's latest session.
+        /// </summary>
+        public static DeviceSessionEntity GetDeviceSessionBySerialNumber(string serialNumber)
+        {
+            return DbHelper.QueryFirst<DeviceSessionEntity>("SELECT DeviceId FROM DeviceSession WHERE SerialNumber = ? ORDER BY UpdateTime DESC", serialNumber);
+        }
     }
 }

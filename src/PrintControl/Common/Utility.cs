@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Web.Hosting;
 using System.Xml.Serialization;
 
 namespace PrintControl.Common
@@ -26,10 +25,12 @@ namespace PrintControl.Common
 
         /// <summary>
         /// The site's folder, without a trailing separator (the program's folder outside the host).
+        /// It is read from the application domain's data as the host sets it: touching
+        /// HostingEnvironment outside the host makes Mono lose the appSettings.
         /// </summary>
         public static string GetInstallPath()
         {
-            string root = HostingEnvironment.ApplicationPhysicalPath ?? AppDomain.CurrentDomain.BaseDirectory;
+            string root = AppDomain.CurrentDomain.GetData(".appPath") as string ?? AppDomain.CurrentDomain.BaseDirectory;
             return root.TrimEnd('/', '\\');
         }
     }
