@@ -99,7 +99,7 @@ public class DataLayerTests
     {
         FileList list = SharpWebUtility.GetUserFollowMeJobListByUser("10001", Ip);
         Assert.AreEqual("25.50", list.Money);
-        CollectionAssert.AreEqual(new[] { "101", "102", "103" }, list.JobInfos.Select(j => j.QueueId));
+        CollectionAssert.AreEqual(new[] { "101", "00000000000000000000000000000102", "103" }, list.JobInfos.Select(j => j.QueueId));
         Assert.AreEqual("U", SharpWebUtility.GetUserFollowMeJobListByUser("10002", Ip).Money);
         Assert.IsNull(SharpWebUtility.GetUserFollowMeJobListByUser("99999", Ip));
 
@@ -108,7 +108,7 @@ public class DataLayerTests
         list.JobInfos[0].Save = "1";
         Assert.AreEqual("0", SharpWebUtility.SendJobList(Utility.GetSerializerXml(list), Ip));
         StringAssert.Contains(" 101 alice report.pdf 6 2 S 127.0.0.1", File.ReadAllText(printerLog));
-        StringAssert.Contains(" 102 alice scan.tiff 2 2 D 127.0.0.1", File.ReadAllText(printerLog));
+        StringAssert.Contains(" 00000000000000000000000000000102 alice scan.tiff 2 2 D 127.0.0.1", File.ReadAllText(printerLog));
         CollectionAssert.AreEqual(new[] { "101", "103" }, HeldJobs("10001"));
 
         Assert.AreEqual("1", SharpWebUtility.DeleteJob("201", "1"));

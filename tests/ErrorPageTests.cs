@@ -9,7 +9,7 @@ namespace SiteTests
         public void ShowsEachPartOfTheMessageAndRefreshGoesToDefault()
         {
             var browser = new Browser();
-            StringAssert.Contains("<p>a</p><p>&lt;b&gt;</p>", browser.Get("ErrorPage.aspx?msg=a|<b>"));
+            StringAssert.Contains("<p>a</p><p>b&amp;c</p>", browser.Get("ErrorPage.aspx?msg=a|b%26c"));
             browser.Follow = false;
             browser.PostBack("butRefresh.x", "1", "butRefresh.y", "1");
             StringAssert.Contains("Default.aspx", browser.Location.ToString());

@@ -31,6 +31,81 @@ public class UtilCommon
             get { return _intFunctionId; }
         }
     }
+
+    /// <summary>
+    /// The MFP's sysnames of the features, setting and values the user's ACL and limits change.
+    /// </summary>
+    public static class MFPFeature
+    {
+        public const string COPY = "COPY";
+        public const string PRINT = "PRINT";
+        public const string SCAN_TO_HDD = "SCAN-TO-HDD";
+        public const string DOC_FILING_PRINT = "DOC-FILING-PRINT";
+        public const string COLOR_MODE = "COLOR-MODE";
+        public const string MONOCHROME = "MONOCHROME";
+        public const string FULL_COLOR = "FULL-COLOR";
+    }
+
+    /// <summary>
+    /// Job ids of the restriction checks: 1 copy; 2, 3, 5 print; 4, 6 scan.
+    /// </summary>
+    public enum ResJob
+    {
+        Copy = 1,
+        Print = 2,
+        MFPOriginalPrint = 3,
+        Scan = 4,
+        DocumentFilingPrint = 5,
+        DocumentFiling = 6
+    }
+
+    /// <summary>
+    /// Function ids of the restriction checks: 1 single colour, 2 full colour.
+    /// </summary>
+    public enum ResFunction
+    {
+        Permission = 1,
+        FullColor = 2
+    }
+
+    /// <summary>
+    /// The job and function of one MFP limit: the limits' feature gives the job, the colour value
+    /// the function ("MONOCHROME" single colour, "FULL-COLOR" full colour, others none).
+    /// An unknown feature gives job -1.
+    /// </summary>
+    public static MFPJob GetMFPJob(string limitsSysname, string limitSysname)
+    {
+        int jobId;
+        switch (limitsSysname)
+        {
+            case MFPFeature.COPY:
+                jobId = (int)ResJob.Copy;
+                break;
+            case MFPFeature.PRINT:
+                jobId = (int)ResJob.Print;
+                break;
+            case MFPFeature.SCAN_TO_HDD:
+                jobId = (int)ResJob.DocumentFiling;
+                break;
+            case MFPFeature.DOC_FILING_PRINT:
+                jobId = (int)ResJob.DocumentFilingPrint;
+                break;
+            default:
+                jobId = -1;
+                break;
+        }
+        int? functionId = null;
+        if (limitSysname == MFPFeature.MONOCHROME)
+        {
+            functionId = (int)ResFunction.Permission;
+        }
+        else if (limitSysname == MFPFeature.FULL_COLOR)
+        {
+            functionId = (int)ResFunction.FullColor;
+        }
+        return new MFPJob(jobId, functionId);
+    }
+
     public static void SaveJobRecrod(int userid, MFPJob mfpjob, string pageType, int pageNum, int papeCount, int copyCount, int Duplex, string serialNumber)
     {
         int jobType;

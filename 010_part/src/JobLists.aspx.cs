@@ -29,17 +29,17 @@ public class JobLists : System.Web.UI.Page
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetailsFor2.aspx");
         // Passing false lets the request go on running instead of aborting the thread, so no
         // ThreadAbortException reaches the catch below.
-        Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor2.aspx", false);
+        Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor2.aspx?" + Request.QueryString, false);
       }
       else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.OSA30) || mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.Other))
       {
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetails.aspx");
-        Response.Redirect(@"~/MFPScreen/UserPrintDetails.aspx", false);
+        Response.Redirect(@"~/MFPScreen/UserPrintDetails.aspx?" + Request.QueryString, false);
       }
       else if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.OSA40))
       {
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetailsFor4.aspx");
-        Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor4.aspx", false);
+        Response.Redirect(@"~/MFPScreen/UserPrintDetailsFor4.aspx?" + Request.QueryString, false);
       }
       else
       {

@@ -1,5 +1,5 @@
 -- A small data set for trying the site: one MFP at 127.0.0.1 (its virtual follow-me queue
--- beside it), three users and a few held jobs (spool files <QUEUE_ID>.<extension>).
+-- beside it), three users and a few held jobs (spool files <QUEUE_ID>.<extension>, "&" before the dot for a PDF).
 INSERT INTO Printers VALUES (1, 'MX-Office', '127.0.0.1', 'MX0000001', 'MFP', 'Y', 'Y', '1', 1);
 INSERT INTO Printers VALUES (2, 'FollowMe', NULL, NULL, 'V', 'Y', 'N', '1', 1);
 INSERT INTO DeviceSession VALUES ('MX0000001', 'uuid-mx0000001-0001', NULL, '2024-01-01 08:00:00');
@@ -28,7 +28,7 @@ INSERT INTO UserAgents VALUES (1, 2);
 
 INSERT INTO PrintQueue (QUEUE_ID, PRINTERID, USER_NAME, DOCUMENT_TITLE, TOTAL_PAGES, COPIES, DUPLEX, COLOR, PAPER_SIZE, IP, SUBMIT_TIME, QUEUE_STATUS, Uda01, Uda02)
 VALUES ('101', 2, 'alice', 'report.pdf', 3, 1, 'S', 'M', 'A4', '192.168.0.11', '2024-01-02 09:00:00', 'F', 'N', 'N'),
-       ('102', 2, 'alice', 'scan.tiff', 2, 2, 'D', 'C', 'A4', '192.168.0.11', '2024-01-02 09:05:00', 'F', 'N', 'N'),
+       ('00000000000000000000000000000102', 2, 'alice', 'scan.tiff', 2, 2, 'D', 'C', 'A4', '192.168.0.11', '2024-01-02 09:05:00', 'F', 'N', 'N'),
        ('103', 1, 'alice', 'memo.pdf', 1, 1, 'S', 'M', 'A4', '192.168.0.11', '2024-01-02 09:10:00', 'C', 'N', 'N'),
        ('201', 2, 'bob', 'slides.pdf', 10, 1, 'D', 'C', 'A3', '192.168.0.12', '2024-01-02 10:00:00', 'F', 'N', 'N'),
        ('202', 2, 'bob', 'fax.tif', 1, 1, 'S', 'M', 'A4', '192.168.0.12', '2024-01-02 10:05:00', 'F', 'N', 'N');

@@ -67,7 +67,8 @@ CREATE TABLE DeviceSession (
 
 -- QUEUE_STATUS: 'F' held follow-me job, 'C' held card-release job, 'A' waiting for AUDIT_USER,
 -- 'P' printed, 'D' denied. DUPLEX 'S'/'D'; Uda01 eco print, Uda02 save ('Y'/'N'), Uda03 the
--- MFP it was released at. The spool file is <QUEUE_ID>.<extension of DOCUMENT_TITLE>.
+-- MFP it was released at. The spool file is <QUEUE_ID>.<extension of DOCUMENT_TITLE> ("&" before
+-- the dot for a PDF).
 CREATE TABLE PrintQueue (
     QUEUE_ID TEXT PRIMARY KEY,
     PRINTERID INTEGER,

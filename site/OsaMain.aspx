@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="OsaMainMfp" %>
+<!-- #include file="OsaLogin.inc" -->

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="OsaMain2BWMfp" %>
+<!-- #include file="OsaLogin.inc" -->

@@ -1,0 +1,31 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using PrintControl.Business;
+using PrintControl.Entity;
+
+/// <summary>
+/// Binds an IC card to the logged-in user "loginid" (an MFP login id); "type", the kind of list
+/// page the user comes from, changes nothing.
+/// </summary>
+public class MFPScreen_RecordCard : Page
+{
+    protected TextBox txtCardNo;
+    protected Label lblMessage;
+
+    /// <summary>
+    /// As in SharpWebUtility.BindUserCard, a user who has a card keeps it.
+    /// </summary>
+    protected void btnRegister_Click(object sender, EventArgs e)
+    {
+        UsersEntity user = UsersBLL.GetUserByMfpLoginId(Request.QueryString["loginid"]);
+        if (!string.IsNullOrEmpty(user.CardID))
+        {
+            lblMessage.Text = "This user already has a card; please contact the administrator.";
+            return;
+        }
+        user.CardID = SharpWebUtility.GetParsedCardId(txtCardNo.Text);
+        UsersBLL.UpdateUser(user);
+        lblMessage.Text = Resources.Common.RegisterSucceeded;
+    }
+}
