@@ -76,7 +76,7 @@ public class MFPListMainPage : System.Web.UI.Page
     public void MFPEntry(string sn, string deviceId, string loginId, string ip)
     {
         LogHelper.WriteInfoLog("MFPEntry sn:" + sn + ",loginId:" + loginId);
-        SetUserContext(sn, deviceId, loginId, ip).ShowScreen(E_MFP_SHOWSCREEN_TYPE.Home);
+        Helper.DeviceSession.SetUserContext(sn, deviceId, loginId, ip).ShowScreen(E_MFP_SHOWSCREEN_TYPE.Home);
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ public class MFPListMainPage : System.Web.UI.Page
     public void MFPEntry(string sn, string deviceId, string loginId, string ip, string url, string uiSessionId)
     {
         LogHelper.WriteInfoLog("MFPEntry sn:" + sn + ",loginId:" + loginId + ",url:" + url);
-        SetUserContext(sn, deviceId, loginId, ip).ShowScreen(url + "?UISessionId=" + uiSessionId);
+        Helper.DeviceSession.SetUserContext(sn, deviceId, loginId, ip).ShowScreen(url + "?UISessionId=" + uiSessionId);
     }
 
     /// <summary>
@@ -97,16 +97,5 @@ public class MFPListMainPage : System.Web.UI.Page
         MFPCoreWSEx mfp = new MFPCoreWSEx(sn, deviceId);
         mfp.Logout();
         mfp.ShowScreen(E_MFP_SHOWSCREEN_TYPE.Home);
-    }
-
-    private static MFPCoreWSEx SetUserContext(string sn, string deviceId, string loginId, string ip)
-    {
-        MFPCoreWSEx mfp = new MFPCoreWSEx(sn, deviceId);
-        UserManager userManager = new UserManager();
-        Restrictions restrictions = SharpWebUtility.GetUserRestrictionsByMfpLoginId(loginId, ip);
-        mfp.SetUserContext(userManager.GetUserACL(loginId, mfp.GetBaseACL(), restrictions),
-            userManager.GetUserLimits(loginId, ip, mfp.GetBaseLimits()),
-            new LoginManager().GetScreenInfoType(loginId, deviceId, userManager.GetLoginScreen(loginId)));
-        return mfp;
     }
 }

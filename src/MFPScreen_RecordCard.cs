@@ -14,14 +14,15 @@ public class MFPScreen_RecordCard : Page
     protected Label lblMessage;
 
     /// <summary>
-    /// As in SharpWebUtility.BindUserCard, a user who has a card keeps it.
+    /// As in SharpWebUtility.BindUserCard, a user who has a card keeps it, with the refusal of
+    /// AbstractICCardRegister.
     /// </summary>
     protected void btnRegister_Click(object sender, EventArgs e)
     {
         UsersEntity user = UsersBLL.GetUserByMfpLoginId(Request.QueryString["loginid"]);
         if (!string.IsNullOrEmpty(user.CardID))
         {
-            lblMessage.Text = "This user already has a card; please contact the administrator.";
+            lblMessage.Text = "此用户已绑定卡号，请联系管理员";
             return;
         }
         user.CardID = SharpWebUtility.GetParsedCardId(txtCardNo.Text);

@@ -1,8 +1,5 @@
 using System.Web;
 using System.Web.UI;
-using Osa.MfpWebService;
-using Osa.Util;
-using PrintControl.Common;
 using PrintControl.Business;
 using PrintControl.Entity;
 
@@ -86,13 +83,7 @@ public class MainOSA : Page
         item.UserName = userName;
         item.MfpIpAddress = ipAddress;
 
-        MFPCoreWSEx mfp = new MFPCoreWSEx(item.MfpSerialNumber, item.MfpDeviceId);
-        UserManager userManager = new UserManager();
-        Restrictions restrictions = SharpWebUtility.GetUserRestrictionsByMfpLoginId(mfpLoginId, ipAddress);
-        ACL_DOC_TYPE acl = userManager.GetUserACL(mfpLoginId, mfp.GetBaseACL(), restrictions);
-        LIMITS_TYPE[] limits = userManager.GetUserLimits(mfpLoginId, ipAddress, mfp.GetBaseLimits());
-        SCREEN_INFO_TYPE screen = new LoginManager().GetScreenInfoType(mfpLoginId, item.MfpDeviceId, userManager.GetLoginScreen(mfpLoginId));
-        mfp.SetUserContext(acl, limits, screen);
+        Helper.DeviceSession.SetUserContext(item.MfpSerialNumber, item.MfpDeviceId, mfpLoginId, ipAddress);
 
         Response.Redirect("JobLists.aspx?DeviceId=" + HttpUtility.UrlEncode(item.MfpDeviceId)
             + "&UISessionId=" + HttpUtility.UrlEncode(item.OsaInfo.GetUISessionID()), false);

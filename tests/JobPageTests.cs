@@ -137,10 +137,10 @@ namespace SiteTests
             Browser browser = JobList("alice", "alice1", Osa3);
             browser.PostBack(Foot + "btnRegister", "Register card");
             StringAssert.EndsWith("/MFPScreen/RecordCard.aspx?type=ONEQQ_CARD&loginid=10001", browser.Location.ToString());
-            StringAssert.Contains("already has a card", browser.PostBack("txtCardNo", "7777777777", "btnRegister", "Register card"));
+            StringAssert.Contains("此用户已绑定卡号", browser.PostBack("txtCardNo", "7777777777", "btnRegister", "Register card"));
             browser.Get("MFPScreen/RecordCard.aspx?type=PRINT&loginid=10003");
             StringAssert.Contains("The card is registered", browser.PostBack("txtCardNo", "7777777777", "btnRegister", "Register card"));
-            StringAssert.Contains("already has a card", browser.PostBack("txtCardNo", "8888888888", "btnRegister", "Register card"));
+            StringAssert.Contains("此用户已绑定卡号", browser.PostBack("txtCardNo", "8888888888", "btnRegister", "Register card"));
         }
 
         [Test]

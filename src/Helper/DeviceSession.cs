@@ -1,5 +1,7 @@
 using System.Linq;
+using Osa.Util;
 using PrintControl.Business;
+using PrintControl.Common;
 using PrintControl.Entity;
 
 namespace Helper
@@ -31,7 +33,22 @@ namespace Helper
         /// </summary>
         public static void ShowScreen(string sn, string deviceId, string url)
         {
-            new Osa.Util.MFPCoreWSEx(sn, deviceId).ShowScreen(url);
+            new MFPCoreWSEx(sn, deviceId).ShowScreen(url);
+        }
+
+        /// <summary>
+        /// Sets the user's context on the MFP: the device's base ACL and limits cut down to the
+        /// user's restrictions, and the user's first screen. Returns the MFP's client.
+        /// </summary>
+        public static MFPCoreWSEx SetUserContext(string sn, string deviceId, string loginId, string ip)
+        {
+            MFPCoreWSEx mfp = new MFPCoreWSEx(sn, deviceId);
+            UserManager userManager = new UserManager();
+            Restrictions restrictions = SharpWebUtility.GetUserRestrictionsByMfpLoginId(loginId, ip);
+            mfp.SetUserContext(userManager.GetUserACL(loginId, mfp.GetBaseACL(), restrictions),
+                userManager.GetUserLimits(loginId, ip, mfp.GetBaseLimits()),
+                new LoginManager().GetScreenInfoType(loginId, deviceId, userManager.GetLoginScreen(loginId)));
+            return mfp;
         }
     }
 }

@@ -66,10 +66,5 @@ namespace Osa.Util
             Log("SetUserContext", string.Format("account={0} acl=[{1}] limits=[{2}] screen={3}/{4}",
                 acl.userinfo.accountid, features, values, screen.mainmode, screen.submode));
         }
-
-        private static XElement DeviceData()
-        {
-            return XDocument.Load(Helper.ConfigFileInfo.GetAppSettingPath("DeviceData")).Root;
-        }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for the MFP's web-service client (the device is not rebuilt here). It calls no
 // address: each call is appended as one line to the device log named by the appSetting
-// "DeviceLog". Further calls live in partial files beside this one.
+// "DeviceLog"; the device's own data is the file named by "DeviceData". Further calls live in
+// partial files beside this one.
 using System;
 using System.IO;
+using System.Xml.Linq;
 using Osa.MfpWebService;
 
 namespace Osa.Util
@@ -26,6 +28,14 @@ namespace Osa.Util
         public void ShowScreen(string url)
         {
             Log("ShowScreen", url);
+        }
+
+        /// <summary>
+        /// The device's own data (base ACL and limits, scan-job template).
+        /// </summary>
+        protected static XElement DeviceData()
+        {
+            return XElement.Load(Helper.ConfigFileInfo.GetAppSettingPath("DeviceData"));
         }
 
         /// <summary>
