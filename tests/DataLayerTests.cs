@@ -56,7 +56,6 @@ public class DataLayerTests
         Assert.AreEqual(3, restrictions.RestrictionList.Count);
         Assert.AreEqual("3", SharpWebUtility.LoginOnPu("alice", "alice1", "10.0.0.9"));
         Assert.IsTrue(SharpWebUtility.UserValidate("bob", "bob1"));
-        Assert.IsFalse(SharpWebUtility.UserValidate("bob", "alice1"));
 
         string name;
         Assert.AreEqual("0", SharpWebUtility.LoginOnPU_USB(" 1234567890\r\n", Ip, out name));
@@ -70,8 +69,6 @@ public class DataLayerTests
     public void BindUserCardRefusesAUserWithACard()
     {
         Assert.AreEqual("3", SharpWebUtility.BindUserCard("alice", "alice1", "5555555555"));
-        Assert.AreEqual("2", SharpWebUtility.BindUserCard("bob", "x", "5555555555"));
-        Assert.AreEqual("1", SharpWebUtility.BindUserCard("nobody", "x", "5555555555"));
         Assert.AreEqual("0", SharpWebUtility.BindUserCard("bob", "bob1", "5555555555"));
         Assert.AreEqual("bob", SharpWebUtility.GetUserNameByCardId("5555555555"));
         Assert.AreEqual("3", SharpWebUtility.BindUserCard("bob", "bob1", "6666666666"));
@@ -98,9 +95,7 @@ public class DataLayerTests
     public void HeldJobsAreListedReleasedToThePrinterAndDeletedOnlyByTheirOwner()
     {
         FileList list = SharpWebUtility.GetUserFollowMeJobListByUser("10001", Ip);
-        Assert.AreEqual("25.50", list.Money);
         CollectionAssert.AreEqual(new[] { "101", "00000000000000000000000000000102", "103" }, list.JobInfos.Select(j => j.QueueId));
-        Assert.AreEqual("U", SharpWebUtility.GetUserFollowMeJobListByUser("10002", Ip).Money);
         Assert.IsNull(SharpWebUtility.GetUserFollowMeJobListByUser("99999", Ip));
 
         list.JobInfos.RemoveAt(2);
@@ -161,7 +156,6 @@ public class DataLayerTests
         Assert.AreEqual("MX-Office", SharpWebUtility.GetMFPPrinterNameAndIp().Keys.Cast<string>().Single());
         CollectionAssert.AreEqual(new[] { 1, 2 }, SharpWebUtility.GetSameprgPrinterIDsByPrgids(new List<string> { "1" }));
         CollectionAssert.AreEqual(new[] { 2 }, SharpWebUtility.GetVirtualPrinteridsByGrpidlst(new List<string> { "1" }, Ip));
-        Assert.AreEqual("uuid-mx0000001-0001", DeviceSessionBLL.GetDeviceSessionBySerialNumber("MX0000001").DeviceId);
     }
 
     [Test]

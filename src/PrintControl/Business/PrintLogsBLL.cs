@@ -39,13 +39,12 @@ namespace PrintControl.Business
         /// Saves a plug-in's job, priced from the printer's price list; its report joins the pairs
         /// with separator.
         /// </summary>
-        public static string SavePrintLog(JobDetailPlugIn job, string separator)
+        public static void SavePrintLog(JobDetailPlugIn job, string separator)
         {
             decimal mono = 0, color = 0, paper = 0;
             decimal total = CostBLL.GetTotalScanMonoColorPaperCost(job.PrinterIP, job.PaperSize, job.Copies, job.Duplex,
                 job.ColorPages, job.MonoPages, ref mono, ref color, ref paper, job.JobType);
             Insert(job, total, mono, color, paper, Report(job, separator));
-            return "0";
         }
 
         public static void SavePrintLog(JobDetailPlugIn job, decimal totalCost, decimal monoCost, decimal colorCost, decimal paperCost)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using PrintControl.Common;
 using PrintControl.Entity;
@@ -19,14 +18,11 @@ namespace PrintControl.Business
 
         /// <summary>
         /// The user's (by UserID) jobs that can be released at the printer, as the XML of a
-        /// FileList: follow-me jobs when it is a follow-me printer, and its card-release jobs;
-        /// Money is the user's balance ("U" unlimited).
+        /// FileList: follow-me jobs when it is a follow-me printer, and its card-release jobs.
         /// </summary>
         public static string GetJobListByUser(string userId, string printerIp)
         {
-            bool unlimited;
-            decimal balance = UsersBLL.GetBalance(int.Parse(userId), out unlimited);
-            FileList fileList = new FileList { Money = unlimited ? "U" : balance.ToString("F", CultureInfo.InvariantCulture) };
+            FileList fileList = new FileList();
             List<PrintQueueEntity> queues = DbHelper.Query<PrintQueueEntity>(
                 "SELECT q.* FROM PrintQueue q JOIN Users u ON u.UserName = q.USER_NAME JOIN Printers p ON p.PrinterIP = ? " +
                 "WHERE u.UserID = ? AND ((q.QUEUE_STATUS = 'F' AND p.IsFollowMe = 'Y') OR (q.QUEUE_STATUS = 'C' AND q.PRINTERID = p.PrinterID)) ORDER BY q.SUBMIT_TIME",

@@ -174,16 +174,11 @@ namespace PrintControl.Business
         }
 
         /// <summary>
-        /// "CC" colour and mono copy allowed, "CN" mono copy only, "NN" neither.
+        /// The user's copy role, as SharpWebUtility maps it from the user's configured functions.
         /// </summary>
         public static string GetUserRoleBase(string userName)
         {
-            ConfigFunctionEntity functions = ConfigsBLL.GetConfigFunctionByUserID(GetUserByName(userName).UserID);
-            if (functions.MonoCopy != "Y")
-            {
-                return "NN";
-            }
-            return functions.ColorCopy == "Y" ? "CC" : "CN";
+            return SharpWebUtility.GetRoleBaseByUserName(userName);
         }
     }
 }
