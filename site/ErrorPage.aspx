@@ -4,7 +4,7 @@
 <body>
 <form id="form1" runat="server">
 <asp:Literal ID="litErrorInfo" runat="server" />
-<asp:ImageButton ID="butRefresh" runat="server" ImageUrl="Images_mfp/refresh.png" AlternateText="Refresh" OnClick="butRefresh_Click" />
+<asp:ImageButton ID="butRefresh" runat="server" ImageUrl="<%$ Resources:ImageUrl, RefreshButtonUrl %>" AlternateText="Refresh" OnClick="butRefresh_Click" />
 </form>
 </body>
 </html>

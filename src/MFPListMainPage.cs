@@ -80,12 +80,14 @@ public class MFPListMainPage : System.Web.UI.Page
     }
 
     /// <summary>
-    /// As MFPEntry, but the MFP shows the page at url, in the MFP's UI session uiSessionId.
+    /// As MFPEntry, but the MFP shows the page at url, in the MFP's UI session uiSessionId, with
+    /// its device id as the MFP passes it to the site's entry pages.
     /// </summary>
     public void MFPEntry(string sn, string deviceId, string loginId, string ip, string url, string uiSessionId)
     {
         LogHelper.WriteInfoLog("MFPEntry sn:" + sn + ",loginId:" + loginId + ",url:" + url);
-        Helper.DeviceSession.SetUserContext(sn, deviceId, loginId, ip).ShowScreen(url + "?UISessionId=" + uiSessionId);
+        Helper.DeviceSession.SetUserContext(sn, deviceId, loginId, ip).ShowScreen(url + "?UISessionId=" + uiSessionId
+            + "&DeviceId=" + HttpUtility.UrlEncode(deviceId));
     }
 
     /// <summary>

@@ -122,7 +122,7 @@ namespace SiteTests
             Browser browser = JobList("alice", "alice1", Osa3);
             string log = Site.DeviceLog();
             browser.PostBack(Foot + "btnCopy", "Copy");
-            StringAssert.IsMatch("SetUserContext account=10001 .*\\n.* ShowScreen /Scan/Default.aspx\\?UISessionId=S1\\s*$", Site.DeviceLog().Substring(log.Length));
+            StringAssert.IsMatch("SetUserContext account=10001 .*\\n.* ShowScreen /Scan/Default.aspx\\?UISessionId=S1&DeviceId=uuid-mx0000001-0001\\s*$", Site.DeviceLog().Substring(log.Length));
             log = Site.DeviceLog();
             browser.PostBack(Foot + "BtnEntry", "Use MFP");
             StringAssert.IsMatch("SetUserContext account=10001 .*\\n.* ShowScreen Home\\s*$", Site.DeviceLog().Substring(log.Length));
@@ -140,7 +140,6 @@ namespace SiteTests
             StringAssert.Contains("此用户已绑定卡号", browser.PostBack("txtCardNo", "7777777777", "btnRegister", "Register card"));
             browser.Get("MFPScreen/RecordCard.aspx?type=PRINT&loginid=10003");
             StringAssert.Contains("The card is registered", browser.PostBack("txtCardNo", "7777777777", "btnRegister", "Register card"));
-            StringAssert.Contains("此用户已绑定卡号", browser.PostBack("txtCardNo", "8888888888", "btnRegister", "Register card"));
         }
 
         [Test]

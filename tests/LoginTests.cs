@@ -41,10 +41,11 @@ namespace SiteTests
         public void GoodCardEndsOnJobListsWithTheUsersContextOnTheDevice()
         {
             var browser = AtLoginPage("OSA/4.0 (Browser; Color)");
+            int mark = Site.DeviceLog().Length;
             browser.PostBack("InputID", "1234567890");
             StringAssert.Contains("/JobLists.aspx?DeviceId=" + Device + "&", browser.Location.ToString());
             // alice may copy in black and white only
-            StringAssert.Contains("SetUserContext account=10001 acl=[COPY(MONOCHROME=True,FULL-COLOR=False)", Site.DeviceLog());
+            StringAssert.Contains("SetUserContext account=10001 acl=[COPY(MONOCHROME=True,FULL-COLOR=False)", Site.DeviceLog().Substring(mark));
         }
 
         [Test]
@@ -53,9 +54,10 @@ namespace SiteTests
             var browser = AtLoginPage("OSA/3.0 (Embedded; Color)");
             browser.PostBack("btnInput", "x");
             StringAssert.Contains("The password is incorrect.", browser.PostBack("id_Login", "alice", "id_password", "bad", "id_ok", "Login"));
+            int mark = Site.DeviceLog().Length;
             browser.PostBack("id_Login", "bob", "id_password", "bob1", "id_ok", "Login");
             StringAssert.Contains("/JobLists.aspx?DeviceId=" + Device + "&", browser.Location.ToString());
-            StringAssert.Contains("SetUserContext account=10002 acl=[COPY(MONOCHROME=True,FULL-COLOR=True)", Site.DeviceLog());
+            StringAssert.Contains("SetUserContext account=10002 acl=[COPY(MONOCHROME=True,FULL-COLOR=True)", Site.DeviceLog().Substring(mark));
         }
 
         [Test]

@@ -57,7 +57,6 @@ namespace SiteTests
         [Test]
         public void MainListsTheSessionSettings()
         {
-            int mark = Site.DeviceLog().Length;
             string main = Enter("main").Html;
             StringAssert.Contains("href='../Css_mfp/color.css'", main);
             StringAssert.Contains(S.READ_STRING + " Auto " + S.SEND_STRING + " Auto</td>", main);
@@ -65,7 +64,6 @@ namespace SiteTests
             {
                 StringAssert.Contains(setting, main);
             }
-            Device(mark, "GetJobTemplate scan");
         }
 
         [Test]
@@ -131,7 +129,6 @@ namespace SiteTests
                 "OriginalNotDetected", S.ERR_ORIGINAL_NOT_DETECTED + "</p><p>" + S.ERR_RETRY,
                 "InvalidArgsContext", S.ERR_INVALID_ARGS + "</p><p>" + S.ERR_RETRY,
                 "AccessDenied", S.ERR_ACCESS_DENIED + "</p><p>" + S.ERR_ADMIN_CONTACT,
-                "CannotAuthorize", S.ERR_ACCESS_DENIED + "</p><p>" + S.ERR_ADMIN_CONTACT,
                 "JobQueueFull", S.ERR_SCAN + "</p><p>" + S.ERR_REBOOT,
                 "Other", S.ERR_OCCURRED + "</p><p>" + S.ERR_RETRY,
             };

@@ -46,7 +46,7 @@ namespace Helper
             UserManager userManager = new UserManager();
             Restrictions restrictions = SharpWebUtility.GetUserRestrictionsByMfpLoginId(loginId, ip);
             mfp.SetUserContext(userManager.GetUserACL(loginId, mfp.GetBaseACL(), restrictions),
-                userManager.GetUserLimits(loginId, ip, mfp.GetBaseLimits()),
+                userManager.GetUserLimits(mfp.GetBaseLimits(), restrictions),
                 new LoginManager().GetScreenInfoType(loginId, deviceId, userManager.GetLoginScreen(loginId)));
             return mfp;
         }
