@@ -17,7 +17,6 @@ public class MFPModel
         IsHtmlBrowser = m.Groups[2].Value == "Browser";
         switch (m.Groups[1].Value)
         {
-            case "1": OSAVersion = E_EA_OSA_TYPE.V1; break;
             case "2": OSAVersion = E_EA_OSA_TYPE.OSA20; break;
             case "3": OSAVersion = E_EA_OSA_TYPE.OSA30; break;
             case "4": OSAVersion = E_EA_OSA_TYPE.OSA40; break;

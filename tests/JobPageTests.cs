@@ -72,11 +72,21 @@ namespace SiteTests
             browser = JobList("alice", "alice1", "OSA/4.0 (Browser; Color)");
             StringAssert.EndsWith("/MFPScreen/UserPrintDetailsFor4.aspx", browser.Location.AbsolutePath);
             Assert.That(browser.Html, Does.Contain("lblColorPrintLimits\">50<").And.Contain(">report.pdf<"));
-            browser = JobList("alice", "alice1", "OSA/1.0 (Embedded; Color)");
+        }
+
+        [Test]
+        public void Osa2PagePrintsTheTickedJobWithTheCopiesAndDuplexOfItsRow()
+        {
+            Browser browser = JobList("alice", "alice1", "OSA/2.0 (Embedded; BW)");
             StringAssert.EndsWith("/MFPScreen/UserPrintDetailsFor2.aspx", browser.Location.AbsolutePath);
             StringAssert.Contains("Welcome, Alice Smith(Balance:25.50)", browser.Html);
             StringAssert.Contains("(CC:N,CM:Y,PC:Y,PM:Y,S:Y,F:N)", browser.Html);
-            StringAssert.Contains("report.pdf' value='101'", browser.Html);
+            string log = Site.PrinterLog();
+            browser.PostBack("id_print", "Print");
+            Assert.That(Site.PrinterLog(), Is.EqualTo(log));
+            Match scan = Regex.Match(browser.Html, "name='(input\\d+)'[^>]*scan.tiff' value='([^']*)'");
+            browser.PostBack(scan.Groups[1].Value, scan.Groups[2].Value, "id_print", "Print");
+            StringAssert.IsMatch("^\\S+ \\S+ 0+102 alice scan.tiff 2 2 D 127.0.0.1\\s*$", Site.PrinterLog().Substring(log.Length));
         }
 
         [Test]

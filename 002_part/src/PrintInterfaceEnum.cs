@@ -4,7 +4,7 @@
 public enum E_EA_OSA_TYPE
 {
    OSA20=0,OSA30=1,OSA40=2,OSAMAIN=3,
-   V1=4,Other=5,bw=6,WEB21=7,MFP=8,ONEQQ_CARD=9,PRINT=10
+   Other=5,bw=6,WEB21=7,MFP=8,ONEQQ_CARD=9,PRINT=10
 }
 
 /// <summary>

@@ -21,10 +21,10 @@ public class JobLists : System.Web.UI.Page
     try
     {
       MFPModel mfpModel = new MFPModel(Request);
-      // The first matching branch wins, so a V1 device or an unknown colour mode goes to the
-      // "For2" screen whatever else is true. Only a known colour mode on V3, Other or V4 reaches
-      // the later branches.
-      if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.V1) || mfpModel.ColorMode == E_EA_COLOR_TYPE.unknow)
+      // The first matching branch wins, so an OSA20 device or an unknown colour mode goes to the
+      // "For2" screen whatever else is true. Only a known colour mode on OSA30, Other or OSA40
+      // reaches the later branches.
+      if (mfpModel.OSAVersion.Equals(E_EA_OSA_TYPE.OSA20) || mfpModel.ColorMode == E_EA_COLOR_TYPE.unknow)
       {
         LogHelper.WriteInfoLog("Redirect to page:MFPScreen/UserPrintDetailsFor2.aspx");
         // Passing false lets the request go on running instead of aborting the thread, so no

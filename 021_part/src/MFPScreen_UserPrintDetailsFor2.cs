@@ -278,7 +278,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
 
             foreach (DataRow dataRow in jobListTable.Rows)
             {
-                sb.Append("<li><input id='input" + listNo + "' checked='checked' type='checkbox' title='" + (string)dataRow["PrintTime"] + "      " + dataRow["FileName"] + "' value='" + dataRow["QueueId"] + "'/></li>");
+                sb.Append("<li><input id='input" + listNo + "' name='input" + listNo + "' checked='checked' type='checkbox' title='" + (string)dataRow["PrintTime"] + "      " + dataRow["FileName"] + "' value='" + dataRow["QueueId"] + "'/></li>");
                 listNo++;
             }
 
@@ -290,7 +290,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
 
             foreach (DataRow dataRow in jobListTable.Rows)
             {
-                sb.Append("<li><input id='input" + listNo + "' type='checkbox' title='" + (string)dataRow["PrintTime"] + "      " + dataRow["FileName"] + "' value='" + dataRow["QueueId"] + "'/></li>");
+                sb.Append("<li><input id='input" + listNo + "' name='input" + listNo + "' type='checkbox' title='" + (string)dataRow["PrintTime"] + "      " + dataRow["FileName"] + "' value='" + dataRow["QueueId"] + "'/></li>");
                 listNo++;
             }
 

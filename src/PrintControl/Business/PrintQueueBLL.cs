@@ -29,29 +29,48 @@ namespace PrintControl.Business
                 printerIp, userId);
             foreach (PrintQueueEntity q in queues)
             {
-                fileList.JobInfos.Add(new JobInfo
+                fileList.JobInfos.Add(TakeSettings(new JobInfo
                 {
                     QueueId = q.QUEUE_ID,
                     UserId = userId,
                     FileName = q.DOCUMENT_TITLE,
                     PrintTime = q.SUBMIT_TIME.ToString("yyyy-MM-dd HH:mm"),
                     Pages = q.TOTAL_PAGES.ToString(),
-                    Sets = q.COPIES.ToString(),
-                    EcoPrint = q.Uda01 == "Y" ? "1" : "0",
-                    Duplex = q.DUPLEX == "D" ? "1" : "0",
-                    Save = q.Uda02 == "Y" ? "1" : "0",
                     ProjectId = q.PROJECT_ID
-                });
+                }, q));
             }
             return Utility.GetSerializerXml(fileList);
         }
 
         /// <summary>
-        /// The jobs a page chose to print, from its FileList XML.
+        /// The jobs a page chose to print, from its FileList XML. A job listed with no copies
+        /// ("0": the page does not know its settings) takes its copies, duplex, eco print and save
+        /// from its own row.
         /// </summary>
         public static FileList SendJobList(string xml)
         {
-            return Utility.DeSerializerFromXml<FileList>(xml);
+            FileList fileList = Utility.DeSerializerFromXml<FileList>(xml);
+            foreach (JobInfo job in fileList.JobInfos.Where(j => j.Sets == "0"))
+            {
+                PrintQueueEntity queue = GetPrintQueueByID(job.QueueId);
+                if (queue != null)
+                {
+                    TakeSettings(job, queue);
+                }
+            }
+            return fileList;
+        }
+
+        /// <summary>
+        /// The job's copies, eco print, duplex and save as a FileList carries them.
+        /// </summary>
+        private static JobInfo TakeSettings(JobInfo job, PrintQueueEntity queue)
+        {
+            job.Sets = queue.COPIES.ToString();
+            job.EcoPrint = queue.Uda01 == "Y" ? "1" : "0";
+            job.Duplex = queue.DUPLEX == "D" ? "1" : "0";
+            job.Save = queue.Uda02 == "Y" ? "1" : "0";
+            return job;
         }
 
         public static PrintQueueEntity GetPrintQueueByID(string queueId)
