@@ -16,7 +16,7 @@ if [ ! -f "$db" ]; then
   sqlite3 "$db" < "$site/App_Data/sample.sql"
 fi
 run=$(mktemp -d /tmp/site-run.XXXXXX)
-sed -e "s#@RUN@#$run#g; s#@PORT@#$port#g; s#@FCGI@#$fcgi#g; s#@SITE@#$site#g" "$top/nginx.conf" > "$run/nginx.conf"
+sed -e "s#@RUN@#$run#g; s#@PORT@#$port#g; s#@FCGI@#$fcgi#g; s#@SITE@#$site#g; s#@USER@#$(id -un)#g" "$top/nginx.conf" > "$run/nginx.conf"
 export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgi /loglevels=Standard > "$run/fastcgi.log" 2>&1 &
 mono_pid=$!
