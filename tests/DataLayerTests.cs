@@ -126,6 +126,18 @@ public class DataLayerTests
     }
 
     [Test]
+    public void AJobNoLongerHeldOrUnknownIsNotPrinted()
+    {
+        SharpWebUtility.ReleaseFollowMeJob("202", Ip);
+        SharpWebUtility.ReleaseFollowMeJob("202", Ip);
+        SharpWebUtility.DeletePrintJob("201");
+        SharpWebUtility.ReleaseFollowMeJob("201", Ip);
+        SharpWebUtility.ReleaseFollowMeJob("999", Ip);
+        Assert.AreEqual(1, File.ReadAllLines(printerLog).Length);
+        Assert.AreEqual("D", PrintQueueBLL.GetPrintQueueByID("201").QUEUE_STATUS);
+    }
+
+    [Test]
     public void BalanceAndMfpLoginIds()
     {
         bool unlimited;

@@ -194,17 +194,17 @@ namespace PrintControl.Business
         }
 
         /// <summary>
-        /// Decides the jobs waiting for auditUser's audit: status "P" passes them (printed at once
-        /// when printNow, else held for card release at their printer), any other denies them;
-        /// auditedBy, reason and comment are kept with each job.
+        /// Decides the jobs waiting for auditUser's audit: status "P" passes them (held for card
+        /// release at their printer, and released there at once when printNow), any other denies
+        /// them; auditedBy, reason and comment are kept with each job.
         /// </summary>
         public static void AuditJobs(List<string> queueIds, string auditUser, string auditedBy, string reason, string comment, string status, bool printNow)
         {
-            string newStatus = status != "P" ? "D" : printNow ? "P" : "C";
+            string newStatus = status != "P" ? "D" : "C";
             foreach (string queueId in queueIds)
             {
                 if (DbHelper.Execute("UPDATE PrintQueue SET QUEUE_STATUS = ?, AUDITED_BY = ?, AUDIT_NOTE = ? WHERE QUEUE_ID = ? AND QUEUE_STATUS = 'A' AND AUDIT_USER = ?",
-                    newStatus, auditedBy, (reason + " " + comment).Trim(), queueId, auditUser) == 1 && newStatus == "P")
+                    newStatus, auditedBy, (reason + " " + comment).Trim(), queueId, auditUser) == 1 && newStatus == "C" && printNow)
                 {
                     PrintQueueEntity queue = GetPrintQueueByID(queueId);
                     Release(queue, PrinterIP(queue.PRINTERID));
@@ -229,13 +229,17 @@ namespace PrintControl.Business
         }
 
         /// <summary>
-        /// Marks the job printed, with the settings it carries, and hands it to the printer.
+        /// Marks the job printed, with the settings it carries, and hands it to the printer, only
+        /// while it is still held ('F' or 'C'): any other job keeps its status, no job (null) prints nothing.
         /// </summary>
         private static void Release(PrintQueueEntity queue, string printerIp)
         {
-            DbHelper.Execute("UPDATE PrintQueue SET QUEUE_STATUS = 'P', TOTAL_PAGES = ?, COPIES = ?, DUPLEX = ?, PROJECT_ID = ?, PROJECT_NAME = ?, " +
-                "Uda01 = ?, Uda02 = ?, Uda03 = ? WHERE QUEUE_ID = ?",
-                queue.TOTAL_PAGES, queue.COPIES, queue.DUPLEX, queue.PROJECT_ID, queue.PROJECT_NAME, queue.Uda01, queue.Uda02, printerIp, queue.QUEUE_ID);
+            if (queue == null || DbHelper.Execute("UPDATE PrintQueue SET QUEUE_STATUS = 'P', TOTAL_PAGES = ?, COPIES = ?, DUPLEX = ?, PROJECT_ID = ?, PROJECT_NAME = ?, " +
+                "Uda01 = ?, Uda02 = ?, Uda03 = ? WHERE QUEUE_ID = ? AND QUEUE_STATUS IN ('F', 'C')",
+                queue.TOTAL_PAGES, queue.COPIES, queue.DUPLEX, queue.PROJECT_ID, queue.PROJECT_NAME, queue.Uda01, queue.Uda02, printerIp, queue.QUEUE_ID) == 0)
+            {
+                return;
+            }
             queue.QUEUE_STATUS = "P";
             queue.Uda03 = printerIp;
             Printer.PrinterStandIn.Print(queue, printerIp);
