@@ -173,7 +173,8 @@ public class DataLayerTests
     [Test]
     public void LogsCostsOptionsAccountsAndAudits()
     {
-        Assert.AreEqual("0", SharpWebUtility.SendJobReport("UserName=alice&JobType=S&MonoPages=3", Ip));
+        Assert.AreEqual("0", SharpWebUtility.SendJobReport("UserName=bob&JobType=P&PaperSize=A4&Copies=2&ColorPages=1&MonoPages=3", Ip));
+        Assert.AreEqual(2.00m, System.Convert.ToDecimal(DbHelper.Scalar("SELECT TotalCost FROM PrintLogs")));
         Assert.AreEqual("1", SharpWebUtility.SendJobReport("JobType=S", Ip));
         decimal mono = 0, color = 0, paper = 0;
         Assert.AreEqual(0.22m, SharpWebUtility.GetTotalScanMonoColorPaperCost(Ip, "A4", 2, "D", 1, 3, ref mono, ref color, ref paper));

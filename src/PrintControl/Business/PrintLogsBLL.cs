@@ -12,8 +12,8 @@ namespace PrintControl.Business
     public static class PrintLogsBLL
     {
         /// <summary>
-        /// Saves a terminal's job report for the MFP at ipAddress: "0" saved, "1" the report names
-        /// no user.
+        /// Saves a terminal's job report for the MFP at ipAddress, priced as a plug-in's job: "0"
+        /// saved, "1" the report names no user.
         /// </summary>
         public static string SavePrintLog(string jobReport, string ipAddress)
         {
@@ -31,7 +31,7 @@ namespace PrintControl.Business
                 return "1";
             }
             job.PrinterIP = ipAddress;
-            Insert(job, 0, 0, 0, 0, jobReport);
+            SavePriced(job, jobReport);
             return "0";
         }
 
@@ -41,15 +41,23 @@ namespace PrintControl.Business
         /// </summary>
         public static void SavePrintLog(JobDetailPlugIn job, string separator)
         {
-            decimal mono = 0, color = 0, paper = 0;
-            decimal total = CostBLL.GetTotalScanMonoColorPaperCost(job.PrinterIP, job.PaperSize, job.Copies, job.Duplex,
-                job.ColorPages, job.MonoPages, ref mono, ref color, ref paper, job.JobType);
-            Insert(job, total, mono, color, paper, Report(job, separator));
+            SavePriced(job, Report(job, separator));
         }
 
         public static void SavePrintLog(JobDetailPlugIn job, decimal totalCost, decimal monoCost, decimal colorCost, decimal paperCost)
         {
             Insert(job, totalCost, monoCost, colorCost, paperCost, Report(job, "&"));
+        }
+
+        /// <summary>
+        /// Saves the job priced from its printer's price list, with its report.
+        /// </summary>
+        private static void SavePriced(JobDetailPlugIn job, string report)
+        {
+            decimal mono = 0, color = 0, paper = 0;
+            decimal total = CostBLL.GetTotalScanMonoColorPaperCost(job.PrinterIP, job.PaperSize, job.Copies, job.Duplex,
+                job.ColorPages, job.MonoPages, ref mono, ref color, ref paper, job.JobType);
+            Insert(job, total, mono, color, paper, report);
         }
 
         private static string Report(JobDetailPlugIn job, string separator)
