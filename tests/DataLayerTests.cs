@@ -187,6 +187,7 @@ public class DataLayerTests
         Assert.IsFalse(SharpWebUtility.IsLargePaper("A4"));
         Assert.AreEqual("CN", SharpWebUtility.GetRoleBaseByUserName("alice"));
         Assert.AreEqual("CC", SharpWebUtility.GetUserRoleBase("bob"));
+        Assert.AreEqual("NN", SharpWebUtility.GetUserRoleBase("carol"));
         Assert.AreEqual(1, SharpWebUtility.GetAllAccountNumber());
         Assert.IsNull(SharpWebUtility.GetAccountInfo("carol", Ip));
 
