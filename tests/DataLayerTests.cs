@@ -126,6 +126,18 @@ public class DataLayerTests
     }
 
     [Test]
+    public void AJobNoLongerHeldOrUnknownIsNotPrinted()
+    {
+        SharpWebUtility.ReleaseFollowMeJob("202", Ip);
+        SharpWebUtility.ReleaseFollowMeJob("202", Ip);
+        SharpWebUtility.DeletePrintJob("201");
+        SharpWebUtility.ReleaseFollowMeJob("201", Ip);
+        SharpWebUtility.ReleaseFollowMeJob("999", Ip);
+        Assert.AreEqual(1, File.ReadAllLines(printerLog).Length);
+        Assert.AreEqual("D", PrintQueueBLL.GetPrintQueueByID("201").QUEUE_STATUS);
+    }
+
+    [Test]
     public void BalanceAndMfpLoginIds()
     {
         bool unlimited;
@@ -161,7 +173,8 @@ public class DataLayerTests
     [Test]
     public void LogsCostsOptionsAccountsAndAudits()
     {
-        Assert.AreEqual("0", SharpWebUtility.SendJobReport("UserName=alice&JobType=S&MonoPages=3", Ip));
+        Assert.AreEqual("0", SharpWebUtility.SendJobReport("UserName=bob&JobType=P&PaperSize=A4&Copies=2&ColorPages=1&MonoPages=3", Ip));
+        Assert.AreEqual(2.00m, System.Convert.ToDecimal(DbHelper.Scalar("SELECT TotalCost FROM PrintLogs")));
         Assert.AreEqual("1", SharpWebUtility.SendJobReport("JobType=S", Ip));
         decimal mono = 0, color = 0, paper = 0;
         Assert.AreEqual(0.22m, SharpWebUtility.GetTotalScanMonoColorPaperCost(Ip, "A4", 2, "D", 1, 3, ref mono, ref color, ref paper));
@@ -174,6 +187,7 @@ public class DataLayerTests
         Assert.IsFalse(SharpWebUtility.IsLargePaper("A4"));
         Assert.AreEqual("CN", SharpWebUtility.GetRoleBaseByUserName("alice"));
         Assert.AreEqual("CC", SharpWebUtility.GetUserRoleBase("bob"));
+        Assert.AreEqual("NN", SharpWebUtility.GetUserRoleBase("carol"));
         Assert.AreEqual(1, SharpWebUtility.GetAllAccountNumber());
         Assert.IsNull(SharpWebUtility.GetAccountInfo("carol", Ip));
 
