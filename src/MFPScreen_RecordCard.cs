@@ -15,10 +15,15 @@ public class MFPScreen_RecordCard : Page
 
     /// <summary>
     /// As in SharpWebUtility.BindUserCard, a user who has a card keeps it, with the refusal of
-    /// AbstractICCardRegister.
+    /// AbstractICCardRegister; an empty card number is refused as the card log-in refuses it.
     /// </summary>
     protected void btnRegister_Click(object sender, EventArgs e)
     {
+        if (string.IsNullOrEmpty(txtCardNo.Text))
+        {
+            lblMessage.Text = Resources.Common.CardNoIsEmpty;
+            return;
+        }
         UsersEntity user = UsersBLL.GetUserByMfpLoginId(Request.QueryString["loginid"]);
         if (!string.IsNullOrEmpty(user.CardID))
         {

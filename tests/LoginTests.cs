@@ -30,8 +30,7 @@ namespace SiteTests
             browser.Get("Default.aspx?DeviceId=" + Device);
             StringAssert.EndsWith("/OsaMain2BWMfp.aspx", browser.Location.ToString());
             browser.Get("Default.aspx?DeviceId=XX0000009");
-            StringAssert.EndsWith("/MfpIsNotRegistered.aspx", browser.Location.ToString());
-            StringAssert.Contains("SN:XX0000009,IP:127.0.0.1", browser.Get("MfpIsNotRegistered.aspx?DeviceId=XX0000009"));
+            StringAssert.Contains("SN:XX0000009,IP:127.0.0.1", browser.Get(browser.Location.ToString()));
             browser.UserAgent = "OSA/4.0 (Browser; Color)";
             browser.Follow = true;
             StringAssert.Contains("name=\"InputID\"", browser.Get("Default.aspx?DeviceId=" + Device));
@@ -73,8 +72,9 @@ namespace SiteTests
         }
 
         [Test]
-        public void CardReaderShowsTheCardLoginOnTheMfp()
+        public void CardReaderShowsTheCardLoginOnTheMfpWhichLogsTheUserIn()
         {
+            int mark = Site.DeviceLog().Length;
             using (var client = new WebClient())
             {
                 client.Headers["Content-Type"] = "text/xml; charset=utf-8";
@@ -83,7 +83,11 @@ namespace SiteTests
                     + "<LoginOnPU_TCPIPCardReader xmlns=\"www.velmelia.example/service\"><cardID>1234567890</cardID><ipAddress>127.0.0.1</ipAddress>"
                     + "</LoginOnPU_TCPIPCardReader></soap:Body></soap:Envelope>");
             }
-            StringAssert.Contains("MX0000001 " + Device + " ShowScreen /Default.aspx?op=iccardlogin&iccard_id=1234567890", Site.DeviceLog());
+            string shown = Site.DeviceLog().Substring(mark);
+            StringAssert.Contains("MX0000001 " + Device + " ShowScreen /Default.aspx?op=iccardlogin&iccard_id=1234567890&DeviceId=" + Device, shown);
+            var browser = new Browser();
+            StringAssert.Contains("Welcome, Alice Smith", browser.Get(shown.Substring(shown.IndexOf(" /") + 2).Trim()));
+            StringAssert.EndsWith("/MFPScreen/UserPrintDetails.aspx", browser.Location.AbsolutePath);
         }
 
         [Test]
@@ -92,7 +96,7 @@ namespace SiteTests
             var browser = new Browser();
             StringAssert.Contains("oops", browser.Get("FatalError.aspx?msg=oops&DeviceId=" + Device));
             browser.PostBack("id_ok", "OK");
-            StringAssert.Contains("MX0000001 " + Device + " ShowScreen Default.aspx", Site.DeviceLog());
+            StringAssert.Contains("MX0000001 " + Device + " ShowScreen Default.aspx?DeviceId=" + Device, Site.DeviceLog());
         }
     }
 }

@@ -44,7 +44,7 @@ public partial class _Default : BasePage
         if (!UtilCommon.IsRegisteredMfp(uuid, ipAddress))
         {
             LogHelper.WriteInfoLog("Mfp Is Not Registered:" + uuid + ", IP:" + ipAddress);
-            Response.Redirect("MfpIsNotRegistered.aspx");
+            Response.Redirect("MfpIsNotRegistered.aspx?DeviceId=" + HttpUtility.UrlEncode(deviceId));
             Response.End();
         }
 

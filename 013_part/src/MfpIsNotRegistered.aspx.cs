@@ -44,6 +44,6 @@ public partial class MfpIsNotRegistered : System.Web.UI.Page
     }
     protected void butRefresh_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Default.aspx", true);
+        Response.Redirect("Default.aspx?DeviceId=" + HttpUtility.UrlEncode(Request.Params["DeviceId"]), true);
     }
 }

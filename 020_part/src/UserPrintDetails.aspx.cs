@@ -63,7 +63,7 @@ public partial class MFPScreen_UserPrintDetails : AbstractUserPrintDetails , Sys
         Helper.MfpUiApplicationItem applicationItem = GetMfpUiApplicationItem(strSerial);
         if (applicationItem == null)
         {
-            Response.Redirect(string.Format("~/ErrorPage.aspx?msg={0}", GetGlobalResourceObject("Common", "CanNotGetUserData")));
+            Response.Redirect(string.Format("~/ErrorPage.aspx?msg={0}&DeviceId={1}", GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(strDeviceId)));
             return;
         }
         hidUserMfpLoginId.Value = applicationItem.UserMfpLoginId;

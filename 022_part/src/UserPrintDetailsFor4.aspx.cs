@@ -55,8 +55,8 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
         Helper.MfpUiApplicationItem mfpItem = base.GetMfpUiApplicationItem(deviceId);
         if (mfpItem == null)//如果得不到则报错退出
         {
-            Response.Redirect(string.Format("~/ErrorPage.aspx?msg={0}"
-                                    , base.GetGlobalResourceObject("Common", "CanNotGetUserData")));
+            Response.Redirect(string.Format("~/ErrorPage.aspx?msg={0}&DeviceId={1}"
+                                    , base.GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(strParam)));
             return;
 
         }

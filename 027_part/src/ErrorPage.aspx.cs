@@ -33,6 +33,6 @@ public class ErrorPage : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     protected void butRefresh_Click(object sender, EventArgs e)
     {
         // Passing true ends the response here, so nothing after the redirect runs.
-        Response.Redirect("Default.aspx",true);
+        Response.Redirect("Default.aspx?DeviceId=" + HttpUtility.UrlEncode(Request.Params["DeviceId"]),true);
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Web;
 using Osa.Util;
 using PrintControl.Business;
 using PrintControl.Common;
@@ -29,11 +30,12 @@ namespace Helper
         }
 
         /// <summary>
-        /// Shows the page at url on the panel of the MFP.
+        /// Shows the page at url on the panel of the MFP, with the MFP's device id in its query
+        /// string, as the pages read it.
         /// </summary>
         public static void ShowScreen(string sn, string deviceId, string url)
         {
-            new MFPCoreWSEx(sn, deviceId).ShowScreen(url);
+            new MFPCoreWSEx(sn, deviceId).ShowScreen(url + (url.Contains("?") ? "&" : "?") + "DeviceId=" + HttpUtility.UrlEncode(deviceId));
         }
 
         /// <summary>
