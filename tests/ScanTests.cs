@@ -1,5 +1,7 @@
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Mono.Data.Sqlite;
 using NUnit.Framework;
 using S = Resources.ScanStrings;
 
@@ -12,10 +14,10 @@ namespace SiteTests
     [TestFixture]
     public class ScanTests
     {
-        static Browser Enter(string uiSessionId)
+        static Browser Enter(string uiSessionId, string deviceId = "uuid-mx0000001-0001")
         {
             var browser = new Browser();
-            browser.Get("Scan/Default.aspx?UISessionId=" + uiSessionId + "&DeviceId=uuid-mx0000001-0001");
+            browser.Get("Scan/Default.aspx?UISessionId=" + uiSessionId + "&DeviceId=" + deviceId);
             return browser;
         }
 
@@ -118,6 +120,48 @@ namespace SiteTests
             Device(mark, "CancelJob " + jobId);
             string canceled = Device(mark, @"ShowScreen (\S+status=JOB_CANCELED&msg=" + jobId + ")").Groups[1].Value;
             StringAssert.Contains(S.STATUS_CANCELED, browser.Get(canceled));
+        }
+
+        [Test]
+        public void TwoPanelsEachKeepTheirSettingsAndDevice()
+        {
+            using (var db = new SqliteConnection("Data Source=" + Path.Combine(Site.Data, "printcontrol.db")))
+            {
+                db.Open();
+                SqliteCommand command = db.CreateCommand();
+                command.CommandText = "INSERT INTO Printers VALUES (3, 'MX-Second', '127.0.0.1', 'MX0000002', 'MFP', 'Y', 'Y', '1', 1);"
+                    + "INSERT INTO DeviceSession VALUES ('MX0000002', 'uuid-mx0000002-0002', NULL, NULL)";
+                command.ExecuteNonQuery();
+            }
+            Browser a = Enter("PANEL-A");
+            Browser c = Enter("PANEL-C", "uuid-mx0000002-0002");
+            Set(a, "Scan_ColorModeSetting.aspx", "id_btn_color_mode_2");
+            int mark = Site.DeviceLog().Length;
+            StartScan(c);
+            StartScan(a);
+            Device(mark, "MX0000001 uuid-mx0000001-0001 ExecuteScanJob .* color-mode=GRAYSCALE ");
+            Device(mark, "MX0000002 uuid-mx0000002-0002 ExecuteScanJob .* color-mode=AUTO ");
+        }
+
+        [Test]
+        public void AFailedJobShowsJobErrorWithTheDeviceCode()
+        {
+            Browser browser = Enter("failed");
+            string data = Path.Combine(Site.Data, "mfp-device.xml"), xml = File.ReadAllText(data), error;
+            int mark = Site.DeviceLog().Length;
+            try
+            {
+                File.WriteAllText(data, xml.Replace("seconds=\"30\"", "seconds=\"0\" fault=\"JobQueueFull\""));
+                StartScan(browser);
+                error = Device(mark, @"ShowScreen (/Scan/joberror\.aspx\?UISessionId=failed&msg=JobQueueFull)\s").Groups[1].Value;
+            }
+            finally
+            {
+                File.WriteAllText(data, xml);
+            }
+            StringAssert.Contains(S.ERR_SCAN, browser.Get(error));
+            browser.PostBack("id_err_OK", "x");
+            StringAssert.Contains("<td>200x200dpi</td>", browser.Html);
         }
 
         [Test]

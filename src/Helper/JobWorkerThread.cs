@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
+using System.Web.Services.Protocols;
 using Osa.Util;
 
 namespace Helper
 {
     /// <summary>
     /// Runs a session's scan job on its MFP (on a thread of its own) and has the MFP show the job's
-    /// status page: "started", then how it ended. A running job can be found by its id and
+    /// status page: "started", then how it ended; a job that fails has it show the job error page
+    /// with the device's error code (a SOAP fault's code). A running job can be found by its id and
     /// cancelled.
     /// </summary>
     public class JobWorkerThread
@@ -44,6 +46,15 @@ namespace Helper
             catch (Exception ex)
             {
                 LogHelper.WriteErrorLog("JobWorkerThread.RunScan", ex);
+                SoapException fault = ex as SoapException;
+                try
+                {
+                    Show("joberror.aspx", "&msg=" + (fault == null ? "" : HttpUtility.UrlEncode(fault.Code.Name)));
+                }
+                catch (Exception showEx)
+                {
+                    LogHelper.WriteErrorLog("JobWorkerThread.RunScan", showEx);
+                }
             }
             finally
             {
@@ -61,8 +72,15 @@ namespace Helper
 
         private void ShowStatus(string status)
         {
-            mfp.ShowScreen(string.Format("{0}?UISessionId={1}&status={2}&msg={3}",
-                VirtualPathUtility.ToAbsolute("~/Scan/jobstatus.aspx"), HttpUtility.UrlEncode(session.Id), status, jobId));
+            Show("jobstatus.aspx", "&status=" + status + "&msg=" + jobId);
+        }
+
+        /// <summary>
+        /// Has the MFP show the scan page for the session, with the query's further parameters.
+        /// </summary>
+        private void Show(string page, string query)
+        {
+            mfp.ShowScreen(VirtualPathUtility.ToAbsolute("~/Scan/" + page) + "?UISessionId=" + HttpUtility.UrlEncode(session.Id) + query);
         }
     }
 }

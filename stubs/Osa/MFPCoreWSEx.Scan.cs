@@ -1,10 +1,13 @@
 // Stand-in for the MFP's scan calls (the device is not rebuilt here): the scan-job template comes
 // from the device's data file (App_Data/mfp-device.xml, element "scan-job"); a scan job "runs" for
-// the seconds that element gives unless it is cancelled. Each call is one line in the device log.
+// the seconds that element gives unless it is cancelled, then fails with the device's error code
+// its "fault" attribute gives, if any. Each call is one line in the device log.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace Osa.Util
@@ -25,7 +28,8 @@ namespace Osa.Util
 
         /// <summary>
         /// Scans with the job's settings, sending the files to folder; returns how the job ended:
-        /// "JOB_FINISHED", or "JOB_CANCELED" when CancelScanJob came first.
+        /// "JOB_FINISHED", or "JOB_CANCELED" when CancelScanJob came first. A failing job throws a
+        /// SOAP fault whose code is the device's error code.
         /// </summary>
         public string ExecuteScanJob(string jobId, XElement job, string folder)
         {
@@ -40,6 +44,11 @@ namespace Osa.Util
             lock (scanJobs)
             {
                 scanJobs.Remove(jobId);
+            }
+            string fault = (string)ScanJobData().Attribute("fault");
+            if (fault != null)
+            {
+                throw new SoapException("The scan job failed", new XmlQualifiedName(fault));
             }
             return canceled ? "JOB_CANCELED" : "JOB_FINISHED";
         }
