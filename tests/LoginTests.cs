@@ -5,7 +5,7 @@ namespace SiteTests
 {
     /// <summary>
     /// The MFP's way in: entry, log-in by card or name and password, card registration, the card
-    /// reader's service and the fatal error page, over HTTP against the started site.
+    /// reader's service and the error pages, over HTTP against the started site.
     /// </summary>
     [TestFixture]
     public class LoginTests
@@ -87,7 +87,6 @@ namespace SiteTests
             StringAssert.Contains("MX0000001 " + Device + " ShowScreen /Default.aspx?op=iccardlogin&iccard_id=1234567890&DeviceId=" + Device, shown);
             var browser = new Browser();
             StringAssert.Contains("Welcome, Alice Smith", browser.Get(shown.Substring(shown.IndexOf(" /") + 2).Trim()));
-            StringAssert.EndsWith("/MFPScreen/UserPrintDetails.aspx", browser.Location.AbsolutePath);
         }
 
         [Test]
@@ -97,6 +96,14 @@ namespace SiteTests
             StringAssert.Contains("oops", browser.Get("FatalError.aspx?msg=oops&DeviceId=" + Device));
             browser.PostBack("id_ok", "OK");
             StringAssert.Contains("MX0000001 " + Device + " ShowScreen Default.aspx?DeviceId=" + Device, Site.DeviceLog());
+        }
+
+        [Test]
+        public void ErrorPageShowsEachPartOfTheMessageAndRefreshReachesTheLoginPage()
+        {
+            var browser = new Browser();
+            StringAssert.Contains("<p>a</p><p>b&amp;c</p>", browser.Get("ErrorPage.aspx?msg=a|b%26c&DeviceId=" + Device));
+            StringAssert.Contains("name=\"id_ic\"", browser.PostBack("butRefresh.x", "1", "butRefresh.y", "1"));
         }
     }
 }

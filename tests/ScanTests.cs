@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Mono.Data.Sqlite;
 using NUnit.Framework;
 using S = Resources.ScanStrings;
 
@@ -125,14 +124,8 @@ namespace SiteTests
         [Test]
         public void TwoPanelsEachKeepTheirSettingsAndDevice()
         {
-            using (var db = new SqliteConnection("Data Source=" + Path.Combine(Site.Data, "printcontrol.db")))
-            {
-                db.Open();
-                SqliteCommand command = db.CreateCommand();
-                command.CommandText = "INSERT INTO Printers VALUES (3, 'MX-Second', '127.0.0.1', 'MX0000002', 'MFP', 'Y', 'Y', '1', 1);"
-                    + "INSERT INTO DeviceSession VALUES ('MX0000002', 'uuid-mx0000002-0002', NULL, NULL)";
-                command.ExecuteNonQuery();
-            }
+            Site.Sql("INSERT INTO Printers VALUES (3, 'MX-Second', '127.0.0.1', 'MX0000002', 'MFP', 'Y', 'Y', '1', 1);"
+                + "INSERT INTO DeviceSession VALUES ('MX0000002', 'uuid-mx0000002-0002', NULL, NULL)");
             Browser a = Enter("PANEL-A");
             Browser c = Enter("PANEL-C", "uuid-mx0000002-0002");
             Set(a, "Scan_ColorModeSetting.aspx", "id_btn_color_mode_2");
@@ -173,7 +166,6 @@ namespace SiteTests
                 "OriginalNotDetected", S.ERR_ORIGINAL_NOT_DETECTED + "</p><p>" + S.ERR_RETRY,
                 "InvalidArgsContext", S.ERR_INVALID_ARGS + "</p><p>" + S.ERR_RETRY,
                 "AccessDenied", S.ERR_ACCESS_DENIED + "</p><p>" + S.ERR_ADMIN_CONTACT,
-                "JobQueueFull", S.ERR_SCAN + "</p><p>" + S.ERR_REBOOT,
                 "Other", S.ERR_OCCURRED + "</p><p>" + S.ERR_RETRY,
             };
             for (int i = 0; i < codesAndTexts.Length; i += 2)

@@ -31,7 +31,7 @@ VALUES ('101', 2, 'alice', 'report.pdf', 3, 1, 'S', 'M', 'A4', '192.168.0.11', '
        ('00000000000000000000000000000102', 2, 'alice', 'scan.tiff', 2, 2, 'D', 'C', 'A4', '192.168.0.11', '2024-01-02 09:05:00', 'F', 'N', 'N'),
        ('103', 1, 'alice', 'memo.pdf', 1, 1, 'S', 'M', 'A4', '192.168.0.11', '2024-01-02 09:10:00', 'C', 'N', 'N'),
        ('201', 2, 'bob', 'slides.pdf', 10, 1, 'D', 'C', 'A3', '192.168.0.12', '2024-01-02 10:00:00', 'F', 'N', 'N'),
-       ('202', 2, 'bob', 'fax.tif', 1, 1, 'S', 'M', 'A4', '192.168.0.12', '2024-01-02 10:05:00', 'F', 'N', 'N');
+       ('00000000000000000000000000000202', 2, 'bob', 'fax.tif', 1, 1, 'S', 'M', 'A4', '192.168.0.12', '2024-01-02 10:05:00', 'F', 'N', 'N');
 
 INSERT INTO Projects VALUES ('P01', 'Marketing');
 INSERT INTO Options VALUES ('EnableProject', 'Y'), ('ChangeCardID', 'N'), ('UserNameBaseOnMFP', 'N'), ('OpenLdapAddress', ''), ('LargePaperSizes', 'A3,B4,LEDGER');
