@@ -6,6 +6,6 @@ public class OSAScanOverrideSSLPolicy : ICertificatePolicy
     public OSAScanOverrideSSLPolicy() { }
     public bool CheckValidationResult(ServicePoint srvPoint, X509Certificate certificate, WebRequest request, int certificateProblem)
     {
-        return true;
+        return certificateProblem == 0;
     }
 }
