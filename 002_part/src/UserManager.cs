@@ -205,13 +205,11 @@ public class UserManager
                 //copymaxcolor 
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Copy, (int)UtilCommon.ResFunction.Permission))
                 {
-                    // settingconstraints and each setting array are iterated without a null check,
-                    // so a feature missing them throws here.
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.MONOCHROME))
                                 {
@@ -225,11 +223,11 @@ public class UserManager
 
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Copy, (int)UtilCommon.ResFunction.FullColor))
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.FULL_COLOR))
                                 {
@@ -250,11 +248,11 @@ public class UserManager
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Print, (int)UtilCommon.ResFunction.Permission) && 
                     !UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.MFPOriginalPrint, (int)UtilCommon.ResFunction.Permission))//如果权限设置中没有发现该权限，将彩色去除
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.MONOCHROME))
                                 {
@@ -269,11 +267,11 @@ public class UserManager
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Print, (int)UtilCommon.ResFunction.FullColor) &&
                     !UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.MFPOriginalPrint, (int)UtilCommon.ResFunction.FullColor))
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.FULL_COLOR))
                                 {
@@ -294,11 +292,11 @@ public class UserManager
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Scan, (int)UtilCommon.ResFunction.Permission) &&
                     !UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.DocumentFiling, (int)UtilCommon.ResFunction.Permission))//如果权限设置中没有发现该权限，将彩色去除
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.MONOCHROME))
                                 {
@@ -313,11 +311,11 @@ public class UserManager
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.Scan, (int)UtilCommon.ResFunction.FullColor) &&
                     !UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.DocumentFiling, (int)UtilCommon.ResFunction.FullColor))
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.FULL_COLOR))
                                 {
@@ -336,11 +334,11 @@ public class UserManager
             case (UtilCommon.MFPFeature.DOC_FILING_PRINT):
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.DocumentFilingPrint, (int)UtilCommon.ResFunction.Permission))//如果权限设置中没有发现该权限，将彩色去除
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.MONOCHROME))
                                 {
@@ -354,11 +352,11 @@ public class UserManager
 
                 if (!UtilCommon.GetResAclFromRestrictions(restrictions, (int)UtilCommon.ResJob.DocumentFilingPrint, (int)UtilCommon.ResFunction.FullColor))
                 {
-                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints)
+                    foreach (ACL_PROPERTY_TYPE aclpro in user_main_feature.settingconstraints ?? new ACL_PROPERTY_TYPE[0])
                     {
                         if (aclpro.sysname.Equals(UtilCommon.MFPFeature.COLOR_MODE))
                         {
-                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting)
+                            foreach (ACL_SETTING_TYPE aclsetting in aclpro.setting ?? new ACL_SETTING_TYPE[0])
                             {
                                 if (aclsetting.sysname.Equals(UtilCommon.MFPFeature.FULL_COLOR))
                                 {
@@ -413,10 +411,11 @@ public class UserManager
             
                 for (int j = 0; j < temp.property.Length; j++)  //pc端发送的数据里面，property数组中有null： System.NullReferenceException - Object reference not set to an instance of an object.
                 {
+                    // A null element in the property array is skipped and stays null in the copy.
+                    if (baseLimits[i].property[j] == null)
+                        continue;
                     PROPERTY_LIMIT_TYPE property_limit = new PROPERTY_LIMIT_TYPE();
 
-                    // A null element in the property array throws here, and also in the outer loop
-                    // above.
                     property_limit.sysname = baseLimits[i].property[j].sysname;
                     // 处理null的情况，我们的web服务不允许为null
                     if (baseLimits[i].property[j].limit == null)
