@@ -20,9 +20,9 @@ public class CutPjlHeadTests
         Directory.Delete(dir, true);
     }
 
-    string Job(string text)
+    string Job(string text, string name = "job.prn")
     {
-        string path = Path.Combine(dir, "job.prn");
+        string path = Path.Combine(dir, name);
         File.WriteAllText(path, text, Encoding.ASCII);
         return path;
     }
@@ -47,5 +47,15 @@ public class CutPjlHeadTests
         Assert.AreEqual("", format);
         Assert.AreEqual("@PJL JOB\r\nDATA", File.ReadAllText(cut));
         Assert.IsNull(new CutPjlHead(Path.ChangeExtension(path, ".pdf")).GetNewFile(ref format));
+    }
+
+    [Test]
+    public void TwoJobsCutInOneSecondKeepTheirOwnOutput()
+    {
+        string format = null;
+        string first = new CutPjlHead(Job("@PJL ENTER LANGUAGE=PCL\r\nONE", "one.prn")).GetNewFile(ref format);
+        string second = new CutPjlHead(Job("@PJL JOB\r\nTWO", "two.prn")).GetNewFile(ref format);
+        Assert.AreEqual("ONE", File.ReadAllText(first));
+        Assert.AreEqual("@PJL JOB\r\nTWO", File.ReadAllText(second));
     }
 }

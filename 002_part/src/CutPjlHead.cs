@@ -36,9 +36,9 @@ public class CutPjlHead
             return;
 
         this.strSrcFileName		= fi.FullName;
-        // The output name uses the current time to the second, so two jobs cut in the same second
-        // in one folder get the same name, and File.Copy throws if that file already exists.
-        this.strDestFileName	= fi.DirectoryName + @"\" + DateTime.Now.ToString("yyyyMMddHHmmss") + fi.Extension;
+        // The output name is the current time to the second and a new GUID, so two jobs cut in the
+        // same second in one folder get names of their own.
+        this.strDestFileName	= fi.DirectoryName + @"\" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + fi.Extension;
     }
 
     #region 公开成员
