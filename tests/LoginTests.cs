@@ -105,5 +105,13 @@ namespace SiteTests
             StringAssert.Contains("<p>a</p><p>b&amp;c</p>", browser.Get("ErrorPage.aspx?msg=a|b%26c&DeviceId=" + Device));
             StringAssert.Contains("name=\"id_ic\"", browser.PostBack("butRefresh.x", "1", "butRefresh.y", "1"));
         }
+
+        [Test]
+        public void AnUnhandledErrorIsLogged()
+        {
+            int mark = Site.SiteLog().Length;
+            new Browser().Get("NoSuchPage.aspx");
+            StringAssert.Contains("Error in: " + Site.Url + "NoSuchPage.aspx", Site.SiteLog().Substring(mark));
+        }
     }
 }

@@ -69,6 +69,7 @@ public class Global : System.Web.HttpApplication
           "\nError Message:" + bex.Message.ToString() +
           "\nStack Trace:" + bex.StackTrace.ToString() +
           "\n";
+        LogHelper.WriteErrorLog(message, bex);
 
         Server.ClearError();
     }
