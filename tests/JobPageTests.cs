@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
 
@@ -147,6 +148,18 @@ namespace SiteTests
             browser.PostBack(InRow(browser.Html, "report.pdf", "btnView"), "Preview");
             StringAssert.EndsWith("/MFPScreen/ContentView.aspx?QueueId=101", browser.Location.ToString());
             Assert.That(Regex.Matches(browser.Html, "<img src=").Count, Is.EqualTo(3));
+            // content that is no image shows no page, and the site goes on
+            Site.Sql("INSERT INTO PrintQueue (QUEUE_ID, PRINTERID, USER_NAME, DOCUMENT_TITLE, QUEUE_STATUS) VALUES ('c1', 2, 'alice', 'notes.txt', 'F')");
+            string spool = Path.Combine(Site.Data, "spool/c1.txt");
+            File.WriteAllText(spool, "notes");
+            try
+            {
+                StringAssert.DoesNotContain("<img src=", browser.Get("MFPScreen/ContentView.aspx?QueueId=c1"));
+            }
+            finally
+            {
+                File.Delete(spool);
+            }
         }
     }
 }

@@ -35,10 +35,17 @@ public class FileConvert
         }
         else
         {
-            SaveTiffPage();
+            try
+            {
+                SaveTiffPage();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteErrorLog("FileConvert SaveTiffPage", ex);
+                Pages = 0;
+            }
         }
-        // Set even when the XPS or PDF path failed and left Pages at 0; a TIFF failure throws
-        // before reaching here.
+        // Set even when the conversion failed and left Pages at 0.
         FinishConvert = true;
     }
 
@@ -54,6 +61,7 @@ public class FileConvert
         }
         catch (Exception ex)
         {
+            LogHelper.WriteErrorLog("FileConvert SavePdfPage", ex);
             Pages = 0;
             return false;
         }
@@ -63,17 +71,20 @@ public class FileConvert
     {
         try
         {
-            XpsDocument doc = new XpsDocument(FileFullPath, System.IO.FileAccess.Read);
-            FixedDocumentSequence fds = doc.GetFixedDocumentSequence();
-            // Pages is taken before conversion; any failure here or in the converter resets it to
-            // 0.
-            Pages = fds.DocumentPaginator.PageCount;
+            using (XpsDocument doc = new XpsDocument(FileFullPath, System.IO.FileAccess.Read))
+            {
+                FixedDocumentSequence fds = doc.GetFixedDocumentSequence();
+                // Pages is taken before conversion; any failure here or in the converter resets it
+                // to 0.
+                Pages = fds.DocumentPaginator.PageCount;
+            }
 
             XPSHelper.ConvertXpsToJpg(FileFullPath, strColor);
             return true;
         }
         catch (Exception ex)
         {
+            LogHelper.WriteErrorLog("FileConvert SaveXpsPage", ex);
             Pages = 0;
             return false;
         }
