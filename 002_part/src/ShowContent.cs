@@ -87,12 +87,16 @@ public class ShowContent
                     try
                     {
                         xpsHelper = new XPSHelper();
-                        // If AddBackGroundStart returns false, the unmarked file at newPath is
+                        // If AddBackGroundStart returns false, the unmarked file at jpgPath is
                         // rendered and newImgFileName keeps the value the caller passed in.
                         if (xpsHelper.AddBackGroundStart(jpgPath, newImgPath, keyword))
                         {
                             fileName = newImgFileName;
                             path = newImgPath;
+                        }
+                        else
+                        {
+                            path = jpgPath;
                         }
                     }
                     catch (Exception ex)
@@ -185,9 +189,9 @@ public class ShowContent
         }
         string filePath = System.IO.Path.Combine(newPath, submitTime.ToString("yyyyMMddHHmmss_") + userName + "_" + fileName);
 
-        // The result of the transfer is ignored, so the returned path may point to a file that was
-        // never written. The port is fixed at 8100 here.
-        TransferFiles(mfpSN, "8100",filePath, fileName.Substring(0, fileName.IndexOf('.')),dpi, color);
+        // A failed transfer returns an empty path, as a failure does. The port is fixed at 8100 here.
+        if (!TransferFiles(mfpSN, "8100",filePath, fileName.Substring(0, fileName.IndexOf('.')),dpi, color))
+            return string.Empty;
 
         return filePath;
         }
