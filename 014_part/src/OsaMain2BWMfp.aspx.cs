@@ -45,6 +45,7 @@ public partial class OsaMain2BWMfp : MainOSA
                 }
                 catch
                 {
+                    div_error = Resources.Common.SystemError;
                 }
             }
 

@@ -50,7 +50,7 @@ public class OsaMainMfp : MainOSA, IRequiresSessionState
             string op = string.Empty;
             if (UtilCommon.GetICCardFlg && "iccardlogin" == Request.Params["op"])
             {
-                op = Request.Params["iccard_id"];
+                op = Request.Params["iccard_id"] ?? "";
             }
 
             if (!string.IsNullOrEmpty(op.Trim()))
@@ -63,6 +63,7 @@ public class OsaMainMfp : MainOSA, IRequiresSessionState
                 }
                 catch
                 {
+                    div_error = Resources.Common.SystemError;
                 }
             }
             if (Request.Params["id_ok"] != null)
