@@ -123,6 +123,8 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
     {
         string sn = GetCurrentMFPSn();
         MfpUiApplicationItem item = GetMfpUiApplicationItem(sn);
+        if (item == null)
+            Response.Redirect(string.Format("~/FatalError.aspx?msg={0}&DeviceId={1}", GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(Request.Params["DeviceId"])));
         // Sn, DeviceId, UserMfpLoginId, IpAddress
         MFPEntry(item.MfpSerialNumber, item.MfpDeviceId, item.UserMfpLoginId, item.MfpIpAddress);
     }
@@ -133,6 +135,8 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
     {
         string sn = GetCurrentMFPSn();
         MfpUiApplicationItem item = GetMfpUiApplicationItem(sn);
+        if (item == null)
+            Response.Redirect(string.Format("~/FatalError.aspx?msg={0}&DeviceId={1}", GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(Request.Params["DeviceId"])));
         // DeviceID
         string deviceId = item.MfpDeviceId;
 
@@ -308,13 +312,13 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         #region 全選択ボタン
         if (isSelectedAll)
         {
-            sb.Append("<input type='checkbox' id='selectall' title='" + Resources.Common.SelectAll + "' checked='checked' onclick='UserPrintDetailsFor2.aspx?selectAll=0'/>");
-            sb.Append("<input id='id_flash' title='" + Resources.UIButton.Refresh + "' type='submit' onclick='UserPrintDetailsFor2.aspx?selectAll=1'/>");
+            sb.Append("<input type='checkbox' id='selectall' title='" + Resources.Common.SelectAll + "' name='selectall' value='1' checked='checked' onclick='this.form.submit()'/>");
+            sb.Append("<input id='id_flash' title='" + Resources.UIButton.Refresh + "' type='submit'/>");
         }
         else
         {
-            sb.Append("<input type='checkbox' id='selectall' title='" + Resources.Common.SelectAll + "' onclick='UserPrintDetailsFor2.aspx?selectAll=1'/>");
-            sb.Append("<input id='id_flash' title='" + Resources.UIButton.Refresh + "' type='submit' onclick='UserPrintDetailsFor2.aspx?selectAll=0'/>");
+            sb.Append("<input type='checkbox' id='selectall' title='" + Resources.Common.SelectAll + "' name='selectall' value='1' onclick='this.form.submit()'/>");
+            sb.Append("<input id='id_flash' title='" + Resources.UIButton.Refresh + "' type='submit'/>");
         }
 
         #endregion
