@@ -15,7 +15,8 @@ public class ICCardData
     /// <returns>User information that found out. If not found, return string.Empty</returns>
     public static string GetUserInfo(string icCardID)
     {
-        // Any exception from the lookup yields this empty string instead of propagating.
+        // Any exception from the lookup is logged and yields this empty string instead of
+        // propagating.
         string result = string.Empty;
 
         try
@@ -25,6 +26,7 @@ public class ICCardData
         catch (Exception ex)
         {
             string s = ex.Message;
+            LogHelper.WriteErrorLog("ICCardData.GetUserInfo", ex);
         }
 
         return result;

@@ -910,8 +910,9 @@ public class SharpWebUtility
 
             PrintQueueBLL.ReleaseFollowMeJob(ids, ipa);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            LogHelper.WriteErrorLog("[ReleaseFmjobsByPara] Error!", ex);
         }
     }
 
@@ -1110,8 +1111,9 @@ public class SharpWebUtility
 
             PrintLogsBLL.SavePrintLog(jobDetailPlugIn, totalCost, monoCost, colorCost, paperCost);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            LogHelper.WriteErrorLog("[TaskRunByPara] Error!", ex);
         }
     }
 
@@ -1167,6 +1169,8 @@ public class SharpWebUtility
     public static string GetRoleBaseByUserName(string userName)
     {
         var user = UsersBLL.GetUserByName(userName);
+        if (user == null)
+            return "NN";
         return GetRoleBaseByUserid(user.UserID.ToString());
     }
 

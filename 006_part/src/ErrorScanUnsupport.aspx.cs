@@ -54,6 +54,7 @@ public class Scan_ErrorScanUnsupport : System.Web.UI.Page
             {
                 // With no matching session, the page renders with default styling and no job
                 // properties.
+                base.OnInit(e);
                 return;
             }
 
