@@ -317,9 +317,9 @@ out printColor, out printBw, out scan, out fax);
 
     protected void IndexOfPage_Next(object sender, EventArgs e)
     {
-        // The page index is not kept across postbacks in this class, so the grid is reloaded and
-        // rebound from the first page before paging. The next-page check then compares against the
-        // freshly bound PageCount.
+        // The grid keeps its page index across postbacks, so it is reloaded and rebound on the page
+        // it shows before paging. The next-page check then compares against the freshly bound
+        // PageCount.
         InitialForm();
         if (CustomersGridView.PageIndex < (CustomersGridView.PageCount - 1))
         {
