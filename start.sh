@@ -7,7 +7,7 @@ top=$(cd "$(dirname "$0")" && pwd)
 site="$top/site"
 port=${PORT:-8080}
 fcgi=${FCGI_PORT:-$((port + 1000))}
-if [ ! -f "$site/bin/App.dll" ] || [ -n "$(find "$top"/*/src "$top/src" "$top/stubs" "$top/App.csproj" -newer "$site/bin/App.dll" | head -1)" ]; then
+if [ ! -f "$site/bin/App.dll" ] || [ -n "$(find "$top/src" "$top/stubs" "$top/App.csproj" -newer "$site/bin/App.dll" | head -1)" ]; then
   flock /tmp/app-build.lock dotnet build "$top/App.csproj" -nologo -v q >&2
 fi
 db="$site/App_Data/printcontrol.db"
