@@ -81,17 +81,17 @@ public class CutPjlHead
         using (StreamReader readFile = new StreamReader(fs, Encoding.ASCII))
         {
 
-            string str = string.Empty;
+            string line = string.Empty;
 
             // Reading stops at the first empty line as well as at end of file, so a blank line
             // before the ENTER LANGUAGE line leaves the format empty.
-            while ((string.IsNullOrEmpty(str = readFile.ReadLine())==false))
+            while ((string.IsNullOrEmpty(line = readFile.ReadLine())==false))
             {
-                if (str.IndexOf("@PJL") != -1 && str.IndexOf("ENTER") != -1 && str.IndexOf("LANGUAGE") != -1)
+                if (line.IndexOf("@PJL") != -1 && line.IndexOf("ENTER") != -1 && line.IndexOf("LANGUAGE") != -1)
                 {
-                    int i = str.IndexOf('=');
+                    int i = line.IndexOf('=');
                     if (i > 0)
-                        dest = str.Substring(i + 1);
+                        dest = line.Substring(i + 1);
                     break;
                 }
             }
@@ -145,20 +145,20 @@ public class CutPjlHead
             long index = -1L;
             using ( StringReader r = new StringReader(new string(buffer)) )
             {
-                string	str;
+                string	line;
                 long	offset	= 0;
 
-                while ( (str = r.ReadLine()) != null )
+                while ( (line = r.ReadLine()) != null )
                 {
                     // ReadLine drops the line ending, so the offset counts only the text here; the
                     // loop below then steps over the CR/LF bytes. Example: "@PJL ENTER
                     // LANGUAGE=PCL\r\n" gives 23, then 25 after the two end-of-line bytes.
-                    offset += Encoding.ASCII.GetByteCount(str);
+                    offset += Encoding.ASCII.GetByteCount(line);
 
-                    bool bFindPJL = true;
+                    bool skippingLineBreaks = true;
 
                     //  去掉换行符，回车符
-                    while (bFindPJL && offset < buffer.Length)
+                    while (skippingLineBreaks && offset < buffer.Length)
                     {
                         // The char offset is used as a byte offset, which holds only because the
                         // file is read as ASCII, one byte per character.
@@ -170,20 +170,20 @@ public class CutPjlHead
                         }
                         else
                         {
-                            bFindPJL = false;
+                            skippingLineBreaks = false;
                         }
                     }
 
                     // The match needs all three tokens on one line. The text after '=' becomes the
                     // format, e.g. "PCL" for the line above.
-                    if ( str.IndexOf("@PJL") != -1  && str.IndexOf("ENTER") != -1  && str.IndexOf("LANGUAGE") != -1 )
+                    if ( line.IndexOf("@PJL") != -1  && line.IndexOf("ENTER") != -1  && line.IndexOf("LANGUAGE") != -1 )
                     {
                         index = offset;
-                        int i = str.IndexOf('=');
+                        int i = line.IndexOf('=');
                         if (i <= 0) {
                             break;
                         }
-                        file_format = str.Substring(i + 1);
+                        file_format = line.Substring(i + 1);
                         
                         break;
                     }

@@ -25,7 +25,6 @@ public class ICCardData
         }
         catch (Exception ex)
         {
-            string s = ex.Message;
             LogHelper.WriteErrorLog("ICCardData.GetUserInfo", ex);
         }
 

@@ -265,8 +265,7 @@ public class SharpWebUtility
                 return null;
             }
             var jobxml = GetJobListByUser(entity.UserID.ToString(), printerIp);
-            var objFileList = Utility.DeSerializerFromXml<FileList>(jobxml);
-            return objFileList;
+            return Utility.DeSerializerFromXml<FileList>(jobxml);
         }
         catch (Exception ex)
         {
@@ -358,9 +357,7 @@ public class SharpWebUtility
     public static void DoNext(string ipAddress)
     {
         LogHelper.WriteInfoLog("public void DoNext()");
-        string terminalIp = ipAddress;
-
-        PrintQueueEntity entity = PrintQueueBLL.GetFollowMeFirstJob(terminalIp);
+        PrintQueueEntity entity = PrintQueueBLL.GetFollowMeFirstJob(ipAddress);
 
         if (entity == null)
         {
@@ -521,12 +518,12 @@ public class SharpWebUtility
             LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardAuditJob for agents begin. user {0}, printer{1}", user.UserName,
                                                  printer.PrinterIP));
 
-            foreach (var u in agents)
+            foreach (var agent in agents)
             {
-                LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardAuditJob for agents. user {0}, printer{1}", u.UserName,
+                LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardAuditJob for agents. user {0}, printer{1}", agent.UserName,
                                                  printer.PrinterIP));
 
-                PrintQueueBLL.ReleaseCardAuditJob(u, printer);
+                PrintQueueBLL.ReleaseCardAuditJob(agent, printer);
             }
 
             LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardAuditJob for agents end. user {0}, printer{1}", user.UserName,
@@ -553,12 +550,12 @@ public class SharpWebUtility
             LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardFollowMeJob for agents begin. user {0}, printer{1}", user.UserName,
                                                  printer.PrinterIP));
 
-            foreach (var u in agents)
+            foreach (var agent in agents)
             {
-                LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardFollowMeJob for agents. user {0}, printer{1}", u.UserName,
+                LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardFollowMeJob for agents. user {0}, printer{1}", agent.UserName,
                                                  printer.PrinterIP));
 
-                PrintQueueBLL.ReleaseCardFollowMeJob(u, printer);
+                PrintQueueBLL.ReleaseCardFollowMeJob(agent, printer);
             }
 
             LogHelper.WriteInfoLog(string.Format("DoJob ReleaseCardFollowMeJob for agents end. user {0}, printer{1}", user.UserName,
@@ -830,52 +827,52 @@ public class SharpWebUtility
     /// 通过用户名和打印机ID集合获取Follow me 和 Card release集合:多台连级
     /// </summary>
     /// <param name="userName"></param>
-    /// <param name="vpidlst"></param>
+    /// <param name="printerIds"></param>
     /// <returns></returns>
-    public static List<PausedPrintJob> GetFollowMeAndCardReleaseVPrintJobs(string userName, List<int> vpidlst)
+    public static List<PausedPrintJob> GetFollowMeAndCardReleaseVPrintJobs(string userName, List<int> printerIds)
     {
-        List<PrintQueueEntity> jobqueuetemplist = new List<PrintQueueEntity>();
+        List<PrintQueueEntity> selectedQueues = new List<PrintQueueEntity>();
         var printQueues = PrintQueueBLL.GetFollowMeAndCardReleasePrintJobs(userName);
 
-        foreach (int vid in vpidlst)
+        foreach (int printerId in printerIds)
         {
-            var queuelst = printQueues.Where(p => p.PRINTERID == vid).ToList();
-            if (queuelst != null && queuelst.Count > 0)
+            var printerQueues = printQueues.Where(p => p.PRINTERID == printerId).ToList();
+            if (printerQueues != null && printerQueues.Count > 0)
             {
-                jobqueuetemplist.AddRange(queuelst);
+                selectedQueues.AddRange(printerQueues);
             }
         }
 
-        return GetPausedPrintJobsByQueues(jobqueuetemplist.Distinct());
+        return GetPausedPrintJobsByQueues(selectedQueues.Distinct());
     }
 
     /// <summary>
     /// 通过打印机所在组集合筛选相同组内打印机集合
     /// </summary>
-    /// <param name="prglst"></param>
+    /// <param name="groupIds"></param>
     /// <returns></returns>
-    public static List<int> GetSameprgPrinterIDsByPrgids(List<string> prglst)
+    public static List<int> GetSameprgPrinterIDsByPrgids(List<string> groupIds)
     {
-        List<int> archlst = new List<int>();
-        List<PrintersEntity> tempprntlst = new List<PrintersEntity>();
+        List<int> printerIds = new List<int>();
+        List<PrintersEntity> printers = new List<PrintersEntity>();
 
-        foreach (string gid in prglst)
+        foreach (string groupId in groupIds)
         {
-            var prntlst = PrintersBLL.GetPrintersByPgroupID(int.Parse(gid));
-            if (prntlst != null && prntlst.Count > 0)
+            var groupPrinters = PrintersBLL.GetPrintersByPgroupID(int.Parse(groupId));
+            if (groupPrinters != null && groupPrinters.Count > 0)
             {
-                tempprntlst.AddRange(prntlst);
+                printers.AddRange(groupPrinters);
             }
         }
 
-        if (tempprntlst == null || tempprntlst.Count == 0)
+        if (printers == null || printers.Count == 0)
         {
-            return archlst;
+            return printerIds;
         }
 
-        archlst = tempprntlst.Select(p => p.PrinterID).Distinct().ToList();
+        printerIds = printers.Select(p => p.PrinterID).Distinct().ToList();
 
-        return archlst;
+        return printerIds;
     }
 
     /// <summary>
@@ -887,12 +884,12 @@ public class SharpWebUtility
     {
         try
         {
-            var so = new List<object>();
-            so.Add(jobIds);
-            so.Add(printerIp);
+            var args = new List<object>();
+            args.Add(jobIds);
+            args.Add(printerIp);
 
-            System.Threading.Thread thd = new Thread(new ParameterizedThreadStart(ReleaseFmjobsByPara));
-            thd.Start(so);
+            System.Threading.Thread thread = new Thread(new ParameterizedThreadStart(ReleaseFmjobsByPara));
+            thread.Start(args);
         }
         catch (Exception)
         {
@@ -900,15 +897,15 @@ public class SharpWebUtility
     }
 
 
-    private static void ReleaseFmjobsByPara(object para)
+    private static void ReleaseFmjobsByPara(object state)
     {
         try
         {
-            List<object> so = para as List<object>;
-            List<string> ids = so[0] as List<string>;
-            string ipa = so[1].ToString();
+            List<object> args = state as List<object>;
+            List<string> jobIds = args[0] as List<string>;
+            string printerIp = args[1].ToString();
 
-            PrintQueueBLL.ReleaseFollowMeJob(ids, ipa);
+            PrintQueueBLL.ReleaseFollowMeJob(jobIds, printerIp);
         }
         catch (Exception ex)
         {
@@ -923,10 +920,10 @@ public class SharpWebUtility
     /// <returns></returns>
     public static List<PausedPrintJob> GetAuditJobByAduitUser(string userName)
     {
-        bool ssign;
-        var printQueues = PrintQueueBLL.GetAuditPrintQueue(userName, out ssign);
+        bool isAuditUser;
+        var printQueues = PrintQueueBLL.GetAuditPrintQueue(userName, out isAuditUser);
 
-        if (ssign)
+        if (isAuditUser)
         {
             return GetPausedPrintJobsByQueues(printQueues);
         }
@@ -1083,31 +1080,31 @@ public class SharpWebUtility
     {
         try
         {
-            var so = new List<object>();
-            so.Add(jobDetailPlugIn);
-            so.Add(totalCost);
-            so.Add(monoCost);
-            so.Add(colorCost);
-            so.Add(paperCost);
+            var args = new List<object>();
+            args.Add(jobDetailPlugIn);
+            args.Add(totalCost);
+            args.Add(monoCost);
+            args.Add(colorCost);
+            args.Add(paperCost);
 
-            System.Threading.Thread thd = new Thread(new ParameterizedThreadStart(TaskRunByPara));
-            thd.Start(so);
+            System.Threading.Thread thread = new Thread(new ParameterizedThreadStart(TaskRunByPara));
+            thread.Start(args);
         }
         catch (Exception)
         {
         }
     }
 
-    private static void TaskRunByPara(object para)
+    private static void TaskRunByPara(object state)
     {
         try
         {
-            List<object> so = para as List<object>;
-            JobDetailPlugIn jobDetailPlugIn = so[0] as JobDetailPlugIn;
-            decimal totalCost = Convert.ToDecimal(so[1].ToString());
-            decimal monoCost = Convert.ToDecimal(so[2].ToString());
-            decimal colorCost = Convert.ToDecimal(so[3].ToString());
-            decimal paperCost = Convert.ToDecimal(so[4].ToString());
+            List<object> args = state as List<object>;
+            JobDetailPlugIn jobDetailPlugIn = args[0] as JobDetailPlugIn;
+            decimal totalCost = Convert.ToDecimal(args[1].ToString());
+            decimal monoCost = Convert.ToDecimal(args[2].ToString());
+            decimal colorCost = Convert.ToDecimal(args[3].ToString());
+            decimal paperCost = Convert.ToDecimal(args[4].ToString());
 
             PrintLogsBLL.SavePrintLog(jobDetailPlugIn, totalCost, monoCost, colorCost, paperCost);
         }
@@ -1260,27 +1257,27 @@ public class SharpWebUtility
     /// <summary>
     /// 通过所在组List获取同属一台连级集合的打印机ID集合
     /// </summary>
-    /// <param name="gidlst"></param>
+    /// <param name="groupIds"></param>
     /// <param name="printerIP"></param>
     /// <returns></returns>
-    public static List<int> GetVirtualPrinteridsByGrpidlst(List<string> gidlst, string printerIP)
+    public static List<int> GetVirtualPrinteridsByGrpidlst(List<string> groupIds, string printerIP)
     {
-        List<int> arch = new List<int>();
+        List<int> printerIds = new List<int>();
         var printer = PrintersBLL.GetPrinterByPrinterIP(printerIP);
         if (printer == null)
         {
-            return arch;
+            return printerIds;
         }
 
-        var vprnts = PrintersBLL.GetVirtualPrintersByPgroupIDlst(gidlst).Where(p => p.ServerID == printer.ServerID).ToList();
-        if (vprnts == null || vprnts.Count == 0)
+        var virtualPrinters = PrintersBLL.GetVirtualPrintersByPgroupIDlst(groupIds).Where(p => p.ServerID == printer.ServerID).ToList();
+        if (virtualPrinters == null || virtualPrinters.Count == 0)
         {
-            return arch;
+            return printerIds;
         }
 
-        arch = vprnts.Select(p => p.PrinterID).ToList();
+        printerIds = virtualPrinters.Select(p => p.PrinterID).ToList();
 
-        return arch;
+        return printerIds;
 
     }
 
