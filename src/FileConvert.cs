@@ -95,9 +95,9 @@ public class FileConvert
         using (Bitmap bitmap = new Bitmap(FileFullPath))
         {
             // Only the first frame dimension is used, so every page must sit in that dimension.
-            Guid objGuid = bitmap.FrameDimensionsList[0];
-            FrameDimension objDimension = new FrameDimension(objGuid);
-            Pages = bitmap.GetFrameCount(objDimension);
+            Guid dimensionGuid = bitmap.FrameDimensionsList[0];
+            FrameDimension frameDimension = new FrameDimension(dimensionGuid);
+            Pages = bitmap.GetFrameCount(frameDimension);
 
             // Substring(0, 32) throws when the name without extension is shorter than 32
             // characters.
@@ -109,9 +109,9 @@ public class FileConvert
             {
                 for (int i = 0; i < Pages; i++)
                 {
-                    bitmap.SelectActiveFrame(objDimension, i);
-                    string jgpImagePath = string.Format("{0}\\{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), strFileName, i + 1);
-                    using (FileStream fs = new FileStream(jgpImagePath, FileMode.Create))
+                    bitmap.SelectActiveFrame(frameDimension, i);
+                    string jpgImagePath = string.Format("{0}\\{1}{2}.jpg", Path.GetDirectoryName(FileFullPath), strFileName, i + 1);
+                    using (FileStream fs = new FileStream(jpgImagePath, FileMode.Create))
                     {
                         bitmap.Save(fs, ImageFormat.Jpeg);
                     }
@@ -127,10 +127,10 @@ public class FileConvert
         {
             // OpenOrCreate makes a missing path an empty file, giving a count of 0 rather than an
             // exception.
-            using (FileStream MyFileStream = new FileStream(FileFullPath, FileMode.OpenOrCreate, FileAccess.Read))
-            using (StreamReader r = new StreamReader(MyFileStream))
+            using (FileStream fileStream = new FileStream(FileFullPath, FileMode.OpenOrCreate, FileAccess.Read))
+            using (StreamReader reader = new StreamReader(fileStream))
             {
-                string pdfText = r.ReadToEnd();
+                string pdfText = reader.ReadToEnd();
                 // "[^s]" keeps "/Type /Pages" tree nodes out of the count, so only leaf "/Type
                 // /Page" objects are counted.
                 System.Text.RegularExpressions.Regex regx = new System.Text.RegularExpressions.Regex(@"/Type\s*/Page[^s]");

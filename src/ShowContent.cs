@@ -24,7 +24,7 @@ public class ShowContent
         string spoolDir;            //工作目录
         string filePath;            //静态两位路径
         string newPath;
-        string jpgPath;             //jpg Path
+        string xpsPath;             //xps Path
         string newImgPath;          //新图片路径
         string path;                //当前图片的url
 
@@ -35,7 +35,7 @@ public class ShowContent
             newPath = filePath + fileName;
             // The .xps path uses the spooled name with its extension replaced; the watermark step
             // reads from this path.
-            jpgPath = filePath + fileName.Substring(0, fileName.LastIndexOf('.')) + ".xps";
+            xpsPath = filePath + fileName.Substring(0, fileName.LastIndexOf('.')) + ".xps";
             newImgPath = filePath + newImgFileName;
 
             path = newPath;
@@ -48,23 +48,23 @@ public class ShowContent
                 {
                     try
                     {
-                        if (!File.Exists(jpgPath))
+                        if (!File.Exists(xpsPath))
                         {
                             // Moving the file takes it off newPath, so a later call sees no cached
                             // copy there and downloads it again. If the move fails with an
                             // IOException, a copy is tried instead.
-                            FileInfo finfo1 = new FileInfo(newPath);
-                            finfo1.MoveTo(System.IO.Path.Combine(jpgPath));
+                            FileInfo spooledFile = new FileInfo(newPath);
+                            spooledFile.MoveTo(System.IO.Path.Combine(xpsPath));
                         }
                     }
                     catch (IOException ioex)
                     {
                         try
                         {
-                            if (!File.Exists(jpgPath))
+                            if (!File.Exists(xpsPath))
                             {
-                                FileInfo finfo1 = new FileInfo(newPath);
-                                finfo1.CopyTo(System.IO.Path.Combine(jpgPath));
+                                FileInfo spooledFile = new FileInfo(newPath);
+                                spooledFile.CopyTo(System.IO.Path.Combine(xpsPath));
                             }
                         }
                         catch (IOException ioEx2)
@@ -87,16 +87,16 @@ public class ShowContent
                     try
                     {
                         xpsHelper = new XPSHelper();
-                        // If AddBackGroundStart returns false, the unmarked file at jpgPath is
+                        // If AddBackGroundStart returns false, the unmarked file at xpsPath is
                         // rendered and newImgFileName keeps the value the caller passed in.
-                        if (xpsHelper.AddBackGroundStart(jpgPath, newImgPath, keyword))
+                        if (xpsHelper.AddBackGroundStart(xpsPath, newImgPath, keyword))
                         {
                             fileName = newImgFileName;
                             path = newImgPath;
                         }
                         else
                         {
-                            path = jpgPath;
+                            path = xpsPath;
                         }
                     }
                     catch (Exception ex)
@@ -166,9 +166,8 @@ public class ShowContent
         string fileName;
         DateTime submitTime;
         string userName;
-        string mfpSN;
-        PrintLogsEntity logEntity = printlog;
-        fileName = logEntity.ImgFileName;
+        string printerServer;
+        fileName = printlog.ImgFileName;
         // The first 32 characters of the image file name are taken as the job id, so shorter names
         // are rejected.
         if (fileName.Length < 32) {
@@ -177,7 +176,7 @@ public class ShowContent
         jobId = fileName.Substring(0, 32);
         submitTime = printlog.SubmitTime;
         userName = printlog.User;
-        mfpSN = printlog.PrinterServer;
+        printerServer = printlog.PrinterServer;
         string newPath;
         if (isSameFolder)
             newPath = System.IO.Path.Combine(basePath, fileTypeFolder);
@@ -190,7 +189,7 @@ public class ShowContent
         string filePath = System.IO.Path.Combine(newPath, submitTime.ToString("yyyyMMddHHmmss_") + userName + "_" + fileName);
 
         // A failed transfer returns an empty path, as a failure does. The port is fixed at 8100 here.
-        if (!TransferFiles(mfpSN, "8100",filePath, fileName.Substring(0, fileName.IndexOf('.')),dpi, color))
+        if (!TransferFiles(printerServer, "8100",filePath, fileName.Substring(0, fileName.IndexOf('.')),dpi, color))
             return string.Empty;
 
         return filePath;
@@ -209,7 +208,7 @@ public class ShowContent
     /// <returns>是否传送成功</returns>
     private static bool TransferFiles(string serverName, string httpPort, string fileName, int dpi, string color = "C")
     {
-        bool flag = true;
+        bool transferred = true;
         
         try
         {
@@ -225,19 +224,19 @@ public class ShowContent
 
             string newPath = filePath + @"\" + fileName;
 
-            // A file that already exists is treated as cached and is not fetched again, and flag
+            // A file that already exists is treated as cached and is not fetched again, and transferred
             // stays true.
             if (!File.Exists(newPath))
             {
-                ATransfer at;
+                ATransfer transfer;
                 if (fileName.Contains("@")) {
-                    at = new TransferXPS();
+                    transfer = new TransferXPS();
                 }
                 else
                 {
-                    at = new TransferPCLPS();
+                    transfer = new TransferPCLPS();
                 }
-                flag = at.TransferFile(fileName.Substring(0, fileName.IndexOf(".")), serverName, httpPort, newPath, "Content", dpi, color);
+                transferred = transfer.TransferFile(fileName.Substring(0, fileName.IndexOf(".")), serverName, httpPort, newPath, "Content", dpi, color);
             }
         }
         catch (Exception ex)
@@ -245,12 +244,12 @@ public class ShowContent
             throw ex;
         }
 
-        return flag;
+        return transferred;
     }
 
     private static bool TransferFiles(string serverName, string httpPort, string fileNameParm, string mfpSN, int pages)
     {
-        bool flag = true;
+        bool transferred = true;
 
             //打印服务器上的文件
             string spoolDir = Utility.GetInstallPath() + @"\Avalon\Export\PrintImage\";
@@ -268,34 +267,34 @@ public class ShowContent
 
                 if (!File.Exists(newPath))
                 {
-                    ATransfer at = new TransferPCLPS();
-                    flag = at.TransferFile(mfpSN, serverName, httpPort, newPath, "ToshibaContent", pages, fileNameParm);
+                    ATransfer transfer = new TransferPCLPS();
+                    transferred = transfer.TransferFile(mfpSN, serverName, httpPort, newPath, "ToshibaContent", pages, fileNameParm);
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return flag;
+            return transferred;
 
     }
 
     private static bool TransferFiles(string serverName, string httpPort, string splPath, string jobID, int dpi, string color = "C")
     {
-        bool flag = true;
+        bool transferred = true;
 
         try
         {
-            ATransfer at = new TransferXPS();
+            ATransfer transfer = new TransferXPS();
 
-            flag = at.TransferFile(jobID, serverName, httpPort, splPath, "Content", dpi, color);
+            transferred = transfer.TransferFile(jobID, serverName, httpPort, splPath, "Content", dpi, color);
         }
         catch (Exception ex)
         {
             throw ex;
         }
 
-        return flag;
+        return transferred;
     }
 
     private static bool SaveFileToJPG(string path, string strColor, out int pages)
@@ -307,9 +306,9 @@ public class ShowContent
             fileConvert.strColor = strColor;
             // The conversion runs on an STA thread, which the WPF XPS rendering in FileConvert
             // needs.
-            System.Threading.Thread td = new System.Threading.Thread(fileConvert.SaveFileToJpg);
-            td.SetApartmentState(System.Threading.ApartmentState.STA);
-            td.Start();
+            System.Threading.Thread convertThread = new System.Threading.Thread(fileConvert.SaveFileToJpg);
+            convertThread.SetApartmentState(System.Threading.ApartmentState.STA);
+            convertThread.Start();
 
             // This polls until FinishConvert is set and has no timeout, so the request waits for
             // as long as the conversion runs.

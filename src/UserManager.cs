@@ -17,28 +17,28 @@ public class UserManager
     //获得终端功能权限： GetClientACL
     public Osa.MfpWebService.ACL_DOC_TYPE GetUserACL(string accid, Osa.MfpWebService.ACL_DOC_TYPE baseAcl, Restrictions restrictions)
     {
-        Osa.MfpWebService.ACL_DOC_TYPE Userinfo = new ACL_DOC_TYPE();
+        Osa.MfpWebService.ACL_DOC_TYPE userAcl = new ACL_DOC_TYPE();
 
-        Userinfo.userinfo = new CREDENTIALS_BASE_TYPE();
+        userAcl.userinfo = new CREDENTIALS_BASE_TYPE();
 
-        Userinfo.userinfo.accountid = accid;
+        userAcl.userinfo.accountid = accid;
 
         if (baseAcl.mfpfeature == null)
         {
-            Userinfo.mfpfeature = null;
-            return Userinfo;
+            userAcl.mfpfeature = null;
+            return userAcl;
         }
         else
         {
-            Userinfo.mfpfeature = new ACL_MAIN_FEATURE_TYPE[baseAcl.mfpfeature.Length];
+            userAcl.mfpfeature = new ACL_MAIN_FEATURE_TYPE[baseAcl.mfpfeature.Length];
         }
        
         
         for (int i = 0; i < baseAcl.mfpfeature.Length; i++)
         {
-            Userinfo.mfpfeature[i] = new ACL_MAIN_FEATURE_TYPE();
+            userAcl.mfpfeature[i] = new ACL_MAIN_FEATURE_TYPE();
 
-            Userinfo.mfpfeature[i].sysname = baseAcl.mfpfeature[i].sysname;
+            userAcl.mfpfeature[i].sysname = baseAcl.mfpfeature[i].sysname;
 
             if (baseAcl.mfpfeature[i].subfeature == null)
 	        {
@@ -48,23 +48,23 @@ public class UserManager
 	        }
             else
             {
-                Userinfo.mfpfeature[i].subfeature = new ACL_SUB_FEATURE_TYPE[baseAcl.mfpfeature[i].subfeature.Length];
+                userAcl.mfpfeature[i].subfeature = new ACL_SUB_FEATURE_TYPE[baseAcl.mfpfeature[i].subfeature.Length];
 
                 for (int j = 0; j < baseAcl.mfpfeature[i].subfeature.Length; j++)
                 {
-                    ACL_SUB_FEATURE_TYPE item = new ACL_SUB_FEATURE_TYPE();
+                    ACL_SUB_FEATURE_TYPE subfeature = new ACL_SUB_FEATURE_TYPE();
 
-                    item.sysname = baseAcl.mfpfeature[i].subfeature[j].sysname;
+                    subfeature.sysname = baseAcl.mfpfeature[i].subfeature[j].sysname;
 
-                    item.allow = true;
+                    subfeature.allow = true;
 
                     if (baseAcl.mfpfeature[i].subfeature[j].details == null)
 	                {
-                        item.details = null;
+                        subfeature.details = null;
 	                }
                     else
                     {
-                        item.details = new ACL_DETAIL_TYPE[baseAcl.mfpfeature[i].subfeature[j].details.Length];
+                        subfeature.details = new ACL_DETAIL_TYPE[baseAcl.mfpfeature[i].subfeature[j].details.Length];
 
                         for (int k = 0; k < baseAcl.mfpfeature[i].subfeature[j].details.Length; k++)
                         {
@@ -126,61 +126,61 @@ public class UserManager
                                 details.Value = false;
                             }
 
-                            item.details[k] = details;
+                            subfeature.details[k] = details;
                         }
                     }
-                    Userinfo.mfpfeature[i].subfeature[j] = item;
+                    userAcl.mfpfeature[i].subfeature[j] = subfeature;
                 }
             }
 
            
             if (baseAcl.mfpfeature[i].settingconstraints == null)
-                Userinfo.mfpfeature[i].settingconstraints = null;
+                userAcl.mfpfeature[i].settingconstraints = null;
             else
             {
-                Userinfo.mfpfeature[i].settingconstraints = new ACL_PROPERTY_TYPE[baseAcl.mfpfeature[i].settingconstraints.Length];
+                userAcl.mfpfeature[i].settingconstraints = new ACL_PROPERTY_TYPE[baseAcl.mfpfeature[i].settingconstraints.Length];
             
                 for (int j = 0; j < baseAcl.mfpfeature[i].settingconstraints.Length; j++) {
-                    ACL_PROPERTY_TYPE consraint = new ACL_PROPERTY_TYPE();
+                    ACL_PROPERTY_TYPE constraint = new ACL_PROPERTY_TYPE();
 
-                    consraint.sysname = baseAcl.mfpfeature[i].settingconstraints[j].sysname;
+                    constraint.sysname = baseAcl.mfpfeature[i].settingconstraints[j].sysname;
 
                     // 处理property中没有setting子元素的情况
                     if (baseAcl.mfpfeature[i].settingconstraints[j].setting != null)
                     {
-                        consraint.setting = new ACL_SETTING_TYPE[baseAcl.mfpfeature[i].settingconstraints[j].setting.Length];
+                        constraint.setting = new ACL_SETTING_TYPE[baseAcl.mfpfeature[i].settingconstraints[j].setting.Length];
 
                         for (int k = 0; k < baseAcl.mfpfeature[i].settingconstraints[j].setting.Length; k++)
                         {
-                            consraint.setting[k] = new ACL_SETTING_TYPE();
-                            consraint.setting[k].sysname = baseAcl.mfpfeature[i].settingconstraints[j].setting[k].sysname;
+                            constraint.setting[k] = new ACL_SETTING_TYPE();
+                            constraint.setting[k].sysname = baseAcl.mfpfeature[i].settingconstraints[j].setting[k].sysname;
 
                             // Every setting starts allowed. GetUserMainFeature may then switch off
                             // the colour-mode entries.
-                            consraint.setting[k].Value = true;
+                            constraint.setting[k].Value = true;
                         }
                     }
                     else
                     {
-                        consraint.setting = null;
+                        constraint.setting = null;
                     }
                 
-                    Userinfo.mfpfeature[i].settingconstraints[j] = consraint;
+                    userAcl.mfpfeature[i].settingconstraints[j] = constraint;
                 }
             }
             
 
-            Userinfo.mfpfeature[i].allow = baseAcl.mfpfeature[i].allow;
+            userAcl.mfpfeature[i].allow = baseAcl.mfpfeature[i].allow;
 
             //因为我们的mfpfeature[i].allow没有赋值，需要赋true
-            Userinfo.mfpfeature[i].allow = true;
+            userAcl.mfpfeature[i].allow = true;
 
             // Restrictions only change the colour-mode settings of COPY, PRINT, SCAN_TO_HDD and
             // DOC_FILING_PRINT; any other feature is returned as it is.
-            Userinfo.mfpfeature[i] = GetUserMainFeature(Userinfo.mfpfeature[i], restrictions);
+            userAcl.mfpfeature[i] = GetUserMainFeature(userAcl.mfpfeature[i], restrictions);
         }
 
-        return Userinfo;
+        return userAcl;
     }
 
     /// <summary>
@@ -399,17 +399,17 @@ public class UserManager
 
         for (int i = 0; i < baseLimits.Length; i++)
         {
-            Osa.MfpWebService.LIMITS_TYPE temp = new LIMITS_TYPE();
-            temp.sysname = baseLimits[i].sysname;
+            Osa.MfpWebService.LIMITS_TYPE featureLimits = new LIMITS_TYPE();
+            featureLimits.sysname = baseLimits[i].sysname;
 
             // 处理null的情况，我们的web服务不允许为null
             if (baseLimits[i].property == null)
-                temp.property = null;
+                featureLimits.property = null;
             else
             {
-                temp.property = new PROPERTY_LIMIT_TYPE[baseLimits[i].property.Length];
+                featureLimits.property = new PROPERTY_LIMIT_TYPE[baseLimits[i].property.Length];
             
-                for (int j = 0; j < temp.property.Length; j++)  //pc端发送的数据里面，property数组中有null： System.NullReferenceException - Object reference not set to an instance of an object.
+                for (int j = 0; j < featureLimits.property.Length; j++)  //pc端发送的数据里面，property数组中有null： System.NullReferenceException - Object reference not set to an instance of an object.
                 {
                     // A null element in the property array is skipped and stays null in the copy.
                     if (baseLimits[i].property[j] == null)
@@ -446,19 +446,19 @@ public class UserManager
                             property_limit.limit[k] = limit;
                         }
                     }
-                    temp.property[j] = property_limit;
+                    featureLimits.property[j] = property_limit;
                 }
             }
 
-            userLimits[i] = temp;
+            userLimits[i] = featureLimits;
         }
         return userLimits;
     }
 
     // 获取该终端功能条目基本限制信息
-    private UtilCommon.MFPJob GetMFPJobInfoByLimitsType(LIMITS_TYPE userlimits, LIMIT_TYPE userlimit)
+    private UtilCommon.MFPJob GetMFPJobInfoByLimitsType(LIMITS_TYPE featureLimits, LIMIT_TYPE limit)
     {
-        return UtilCommon.GetMFPJob(userlimits.sysname, userlimit.sysname);
+        return UtilCommon.GetMFPJob(featureLimits.sysname, limit.sysname);
     }
 
 }

@@ -106,7 +106,7 @@ public class UtilCommon
         return new MFPJob(jobId, functionId);
     }
 
-    public static void SaveJobRecrod(int userid, MFPJob mfpjob, string pageType, int pageNum, int papeCount, int copyCount, int Duplex, string serialNumber)
+    public static void SaveJobRecrod(int userid, MFPJob mfpjob, string pageType, int pageNum, int paperCount, int copyCount, int Duplex, string serialNumber)
     {
         int jobType;
         // An empty pageType gives job type 26 and any other value gives 27; null is not equal to
@@ -139,7 +139,7 @@ public class UtilCommon
             Unit = 1.0m;
             // Function id 1 selects a4x2Unit and anything else selects Unit; both are 1.0 in this
             // branch.
-            pageDouble = (mfpjob.FunctionId == 1 ? a4x2Unit : Unit);
+            pageDouble = (mfpjob.FunctionId == (int)ResFunction.Permission ? a4x2Unit : Unit);
         }
         else
         {
@@ -150,8 +150,8 @@ public class UtilCommon
 
         // For job types 26 and 27 the second form applies: 3 sheets and 5 pages at unit 1.0 give
         // 8.
-        decimal totalPoints = (jobType.Equals(2) && a4flg.Equals(0) ? papeCount / 2.0m * a4Unit + pageNum / 2 * pageDouble
-            : papeCount * a4Unit + pageNum * pageDouble);
+        decimal totalPoints = (jobType.Equals(2) && a4flg.Equals(0) ? paperCount / 2.0m * a4Unit + pageNum / 2 * pageDouble
+            : paperCount * a4Unit + pageNum * pageDouble);
         // Positions are fixed; indexes 12 to 14 are overwritten below, so the element order must
         // stay aligned.
         object[] ArrJobInfo =
@@ -164,7 +164,7 @@ public class UtilCommon
                     pageNum.ToString(),
                     serialNumber,
                     DateTime.Now,
-                    papeCount.ToString(),
+                    paperCount.ToString(),
                     copyCount.ToString(),
                     Duplex.ToString(),
                     totalPoints.ToString(),
@@ -174,15 +174,15 @@ public class UtilCommon
         ArrJobInfo[12] = resultFlg.ToString();
         // For job type 2 both counts would be halved with integer division (5 becomes 2);
         // otherwise they are copied unchanged.
-        int pageNumTemp = pageNum, papeCountTemp = papeCount;
+        int pageNumTemp = pageNum, paperCountTemp = paperCount;
 
         if (jobType.Equals(2))
         {
             pageNumTemp = pageNum / 2;
-            papeCountTemp = papeCount / 2;
+            paperCountTemp = paperCount / 2;
         }
         ArrJobInfo[13] = pageNumTemp.ToString();
-        ArrJobInfo[14] = papeCountTemp.ToString();
+        ArrJobInfo[14] = paperCountTemp.ToString();
     }
     /// <summary>
     /// 校验是否有功限
@@ -197,30 +197,30 @@ public class UtilCommon
         // funId 1 (single colour) or 2 (full colour). Any other combination grants access.
         switch (jobId)
         {
-            case 1:
-                if (funId == 1)
+            case (int)ResJob.Copy:
+                if (funId == (int)ResFunction.Permission)
                 {
                     return GetResAclFromRestrictions(restrictions, "SINGLECOLOR_COPY");
                 }
-                if (funId == 2)
+                if (funId == (int)ResFunction.FullColor)
                 {
                     return GetResAclFromRestrictions(restrictions, "FULLCOLOR_COPY");
                 }
                 break;
-            case 2:
-            case 3:
-            case 5:
-                if (funId == 1)
+            case (int)ResJob.Print:
+            case (int)ResJob.MFPOriginalPrint:
+            case (int)ResJob.DocumentFilingPrint:
+                if (funId == (int)ResFunction.Permission)
                 {
                     return GetResAclFromRestrictions(restrictions, "SINGLECOLOR_PRINT");
                 }
-                if (funId == 2)
+                if (funId == (int)ResFunction.FullColor)
                 {
                     return GetResAclFromRestrictions(restrictions, "FULLCOLOR_PRINT");
                 }
                 break;
-            case 4:
-            case 6:
+            case (int)ResJob.Scan:
+            case (int)ResJob.DocumentFiling:
             case 7:
                 return GetResAclFromRestrictions(restrictions, "SCAN");
             case 8:
@@ -236,8 +236,7 @@ public class UtilCommon
     /// </summary>
     public static bool GetResAclFromRestrictions(Restrictions restrictions, string functionType)
     {
-        List<Restriction> result = restrictions.RestrictionList;
-        foreach (var limit in result)
+        foreach (var limit in restrictions.RestrictionList)
         {
 
             if (limit.FunctionType.ToUpper() == functionType.ToUpper())
@@ -261,30 +260,30 @@ public class UtilCommon
         // limit 10000.
         switch (jobId)
         {
-            case 1:
-                if (funId == 1)
+            case (int)ResJob.Copy:
+                if (funId == (int)ResFunction.Permission)
                 {
                     return GetResLimitsFromRestrictions(restrictions, "SINGLECOLOR_COPY");
                 }
-                if (funId == 2)
+                if (funId == (int)ResFunction.FullColor)
                 {
                     return GetResLimitsFromRestrictions(restrictions, "FULLCOLOR_COPY");
                 }
                 break;
-            case 2:
-            case 3:
-            case 5:
-                if (funId == 1)
+            case (int)ResJob.Print:
+            case (int)ResJob.MFPOriginalPrint:
+            case (int)ResJob.DocumentFilingPrint:
+                if (funId == (int)ResFunction.Permission)
                 {
                     return GetResLimitsFromRestrictions(restrictions, "SINGLECOLOR_PRINT");
                 }
-                if (funId == 2)
+                if (funId == (int)ResFunction.FullColor)
                 {
                     return GetResLimitsFromRestrictions(restrictions, "FULLCOLOR_PRINT");
                 }
                 break;
-            case 4:
-            case 6:
+            case (int)ResJob.Scan:
+            case (int)ResJob.DocumentFiling:
             case 7:
                 return GetResLimitsFromRestrictions(restrictions, "SCAN");
             case 8:
@@ -302,8 +301,7 @@ public class UtilCommon
     public static int GetResLimitsFromRestrictions(Restrictions restrictions, string functionType)
     {
         int intValue;
-        List<Restriction> result = restrictions.RestrictionList;
-        foreach (var limit in result)
+        foreach (var limit in restrictions.RestrictionList)
         {
 
             if (limit.FunctionType.ToUpper() == functionType.ToUpper())
