@@ -78,29 +78,29 @@ public class Scan_ColorModeSetting : System.Web.UI.Page, System.Web.SessionState
             {
                 LogHelper.WriteInfoLog("Scan_ColorModeSetting.CreateControls Begin");
 
-                int num;
+                int modeCount;
                 string val = string.Empty;
 
                 // The first call is used only for the count it returns; val is reset and read
                 // again for each index below.
-                num = this.prop.GetPropList(COLOR_MODE, ref val, 0);
+                modeCount = this.prop.GetPropList(COLOR_MODE, ref val, 0);
 
-                LogHelper.WriteInfoLog("Scan_ColorModeSetting.CreateControls num:" + num);
+                LogHelper.WriteInfoLog("Scan_ColorModeSetting.CreateControls num:" + modeCount);
 
                 // With no allowed modes, color_mode_btns stays null and no button is shown.
-                if (num < 1)
+                if (modeCount < 1)
                 {
                     return;
                 }
 
                 //当前模式
-                string tmpStr = string.Empty;
-                this.prop.GetProp(COLOR_MODE, ref tmpStr);
+                string currentMode = string.Empty;
+                this.prop.GetProp(COLOR_MODE, ref currentMode);
               
                 // Buttons are built during OnInit so that on a postback they exist again, with the
                 // same IDs, before the framework routes the Click event to ColorModeBtn_Click.
-                this.color_mode_btns = new Button[num];
-                for (int i = 0; i < num; i++)
+                this.color_mode_btns = new Button[modeCount];
+                for (int i = 0; i < modeCount; i++)
                 {
                     LogHelper.WriteInfoLog("Scan_ColorModeSetting.CreateControls for i:" + i);
 
@@ -119,7 +119,7 @@ public class Scan_ColorModeSetting : System.Web.UI.Page, System.Web.SessionState
                     this.color_mode_btns[i].CssClass = "btn_color_mode_set";
                     // The saved mode is compared with each option as an exact string, so only an
                     // identical value gets highlighted.
-                    if (tmpStr == val)
+                    if (currentMode == val)
                     {
                         this.color_mode_btns[i].Style["background-color"] = "Blue"; 
                     }

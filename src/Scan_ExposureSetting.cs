@@ -98,7 +98,7 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
         plControls.Controls.Add(lc);
         lc = new LiteralControl("<div id=id_div_exp_right>");
         plControls.Controls.Add(lc);
-        CreateControl();
+        CreateExposureModeButtons();
         CreateMoireCheckBox();
         lc = new LiteralControl("</div>");
         plControls.Controls.Add(lc);
@@ -347,7 +347,7 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
         }
     }
 
-    private void CreateControl()
+    private void CreateExposureModeButtons()
     {
         if (prop == null)
         {
@@ -408,8 +408,8 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
 
             plControls.Controls.Add(this.btnExposureMode[i]);
             this.btnExposureMode[i].Click += new ImageClickEventHandler(ExposureModeButton_Click);
-            String ctlName = prop.GetResourcePropVal("exposure-mode", key) + "<br />";
-            lc = new LiteralControl(ctlName);
+            String modeLabel = prop.GetResourcePropVal("exposure-mode", key) + "<br />";
+            lc = new LiteralControl(modeLabel);
             plControls.Controls.Add(lc);
         }
     }

@@ -62,14 +62,14 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         {
             // The session is found from the UISessionId request parameter; without a match the
             // page renders with no format, compression or password controls.
-            string uuid = Helper.Util.GetSessionID(Request.Params["UISessionId"]);
+            string sessionId = Helper.Util.GetSessionID(Request.Params["UISessionId"]);
             // Sessions are loaded only when none are held yet, so a lookup after a restart can
             // still find an existing session.
             if (Helper.ScanUISession.GetSessionCount() < 1)
             {
                 Helper.ScanUISession.Load();
             }
-            Helper.ScanUISession session = Helper.ScanUISession.Get(uuid);
+            Helper.ScanUISession session = Helper.ScanUISession.Get(sessionId);
             if (session == null)
             {
                 return;
@@ -126,13 +126,13 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         if (file_btns != null) {
             return;
         }
-        int num = 0;
+        int formatCount = 0;
         string valueStr = string.Empty;
 
         // The call for index 0 returns the number of choices, which sizes the button array. A
         // count below 1 shows no format section.
-        num = prop.GetPropList("file-format", ref valueStr, 0);
-        if (num < 1) {
+        formatCount = prop.GetPropList("file-format", ref valueStr, 0);
+        if (formatCount < 1) {
             return;
         }
 
@@ -140,8 +140,8 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         prop.GetProp("file-format", ref curFormat);
 
         this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_format>" + str_item_label1 + "<br />"));
-        file_btns = new Button[num];
-        for (int i = 0; i < num; ++i) {
+        file_btns = new Button[formatCount];
+        for (int i = 0; i < formatCount; ++i) {
             valueStr = string.Empty;
             // Button IDs come from the list index, so a postback reaches the right button only if
             // the list keeps the same order and length between requests.
@@ -195,22 +195,22 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         if (comp_btns != null) {
             return;
         }
-        int num = 0;
+        int compressionCount = 0;
         string valueStr = string.Empty;
 
         // Works like the format list: the index 0 call gives the count, and IDs depend on a stable
         // order.
-        num = prop.GetPropList("compression", ref valueStr, 0);
-        if (num < 1) {
+        compressionCount = prop.GetPropList("compression", ref valueStr, 0);
+        if (compressionCount < 1) {
             return;
         }
 
-        string curFormat = string.Empty;
-        prop.GetProp("compression", ref curFormat);
+        string curCompression = string.Empty;
+        prop.GetProp("compression", ref curCompression);
 
         this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_compression>" + str_item_label2 + "<br />"));
-        comp_btns = new Button[num];
-        for (int i = 0; i < num; ++i) {
+        comp_btns = new Button[compressionCount];
+        for (int i = 0; i < compressionCount; ++i) {
             valueStr = string.Empty;
             prop.GetPropList("compression", ref valueStr, i);
             comp_btns[i] = new Button();
@@ -218,7 +218,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
             comp_btns[i].Text = prop.GetResourcePropVal("compression", valueStr);
             comp_btns[i].ID = "id_comp_btn_" + i;
             comp_btns[i].CssClass = "btn_compression_set";
-            if (curFormat == valueStr)
+            if (curCompression == valueStr)
             {
                 comp_btns[i].Style["background-color"] = "Blue";
             }

@@ -74,15 +74,15 @@ public partial class Scan_JobStatus : System.Web.UI.Page
                 Helper.ScanUISession.Load();
             }
 
-            Helper.ScanUISession ss = Helper.ScanUISession.Get(sid);
-            if (ss == null)
+            Helper.ScanUISession session = Helper.ScanUISession.Get(sid);
+            if (session == null)
             {
                 return;
             }
 
-            prop = new JobSettableProp(ss);
+            prop = new JobSettableProp(session);
 
-            activeStyleSheet.Text = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", (ss.css_file));
+            activeStyleSheet.Text = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", (session.css_file));
             metaHttpEquiv.Text = string.Empty;
         }
         base.OnInit(e);

@@ -72,9 +72,8 @@ public class Scan_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         // finish. The session is fetched again from the request's UISessionId.
         Helper.JobWorkerThread jwt = new Helper.JobWorkerThread();
         jwt.session = ScanUISession.Get(Util.GetSessionID(Request.Params["UISessionId"]));
-        System.Threading.ThreadStart ts = new System.Threading.ThreadStart(jwt.RunScan);
-        Thread t = new System.Threading.Thread(ts);
-        t.Start();
+        Thread scanThread = new System.Threading.Thread(new System.Threading.ThreadStart(jwt.RunScan));
+        scanThread.Start();
     }
 
     /// <summary>

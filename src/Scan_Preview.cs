@@ -51,24 +51,24 @@ public class Scan_Preview : System.Web.UI.Page
 
         if (prop == null)
         {
-            string clientIPAddr = Util.GetSessionID(Request.Params["UISessionId"]); ; //MFPへのセッションID取得
+            string sessionId = Util.GetSessionID(Request.Params["UISessionId"]); ; //MFPへのセッションID取得
             // Loads the session store only when it holds no sessions, so it is not reloaded on
             // every request.
             if (ScanUISession.GetSessionCount() < 1)
             {
                 ScanUISession.Load();
             }
-            ScanUISession sc = ScanUISession.Get(clientIPAddr);
+            ScanUISession session = ScanUISession.Get(sessionId);
             // With no session for this ID, prop stays null. No buttons are built and the
             // stylesheet link is not written.
-            if (sc == null)
+            if (session == null)
             {
                 return;
             }
-            prop = new JobSettableProp(sc);
+            prop = new JobSettableProp(session);
             this.activeStyleSheet.Text = String.Format(
                 "<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>",
-                sc.css_file);
+                session.css_file);
         }
 
         CreateControls();
@@ -93,12 +93,12 @@ public class Scan_Preview : System.Web.UI.Page
         {
             return;
         }
-        int num;
+        int valueCount;
         string val = string.Empty;
         // This call returns the number of preview values. Index 0 only fills val, which is
         // overwritten inside the loop.
-        num = prop.GetPropList("preview", ref val, 0);
-        if (num < 1)
+        valueCount = prop.GetPropList("preview", ref val, 0);
+        if (valueCount < 1)
         {
             return;
         }
@@ -106,8 +106,8 @@ public class Scan_Preview : System.Web.UI.Page
         string cur = string.Empty;
         this.prop.GetProp("preview", ref cur);
 
-        btns = new Button[num];
-        for (int i = 0; i < num; i++)
+        btns = new Button[valueCount];
+        for (int i = 0; i < valueCount; i++)
         {
             val = string.Empty;
             prop.GetPropList("preview", ref val, i);
@@ -138,18 +138,18 @@ public class Scan_Preview : System.Web.UI.Page
         }
 
         // Clears the highlight on every other button, so only the clicked one stays blue.
-        foreach (Button b in btns)
+        foreach (Button btn in btns)
         {
-            if (b != null)
+            if (btn != null)
             {
-                if (b.ID == button.ID)
+                if (btn.ID == button.ID)
                 {
-                    b.Style["background-color"] = "Blue";
+                    btn.Style["background-color"] = "Blue";
                     prop.SetProp("preview", button.ToolTip);
                 }
                 else
                 {
-                    b.Style["background-color"] = "";
+                    btn.Style["background-color"] = "";
                 }
             }
         }

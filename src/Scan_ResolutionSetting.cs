@@ -54,15 +54,14 @@ public class Scan_ResolutionSetting : System.Web.UI.Page, System.Web.SessionStat
 
             // With no matching session the page returns before CreateControls, so no buttons are
             // built and the stylesheet literal stays empty.
-            ScanUISession ui = ScanUISession.Get(sessionId);
-            if (ui == null)
+            ScanUISession session = ScanUISession.Get(sessionId);
+            if (session == null)
             {
                 return;
             }
 
-            prop = new JobSettableProp(ui);
-            string activeStyleSheetHrefString = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", ui.css_file);
-            activeStyleSheet.Text = activeStyleSheetHrefString;
+            prop = new JobSettableProp(session);
+            activeStyleSheet.Text = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", session.css_file);
         }
 
         CreateControls();
@@ -88,12 +87,12 @@ public class Scan_ResolutionSetting : System.Web.UI.Page, System.Web.SessionStat
             return;
         }
 
-        int nums;
+        int optionCount;
         string name = string.Empty;
         // The call with index 0 is used here for its return value, the number of resolution
         // choices; below 1 no buttons are created.
-        nums = prop.GetPropList("resolution", ref name, 0);
-        if (nums < 1)
+        optionCount = prop.GetPropList("resolution", ref name, 0);
+        if (optionCount < 1)
         {
             return;
         }
@@ -101,8 +100,8 @@ public class Scan_ResolutionSetting : System.Web.UI.Page, System.Web.SessionStat
         string currvalue = string.Empty;
         prop.GetProp("resolution", ref currvalue);
 
-        btns = new Button[nums];
-        for (int index = 0; index < nums; index++)
+        btns = new Button[optionCount];
+        for (int index = 0; index < optionCount; index++)
         {
             name = string.Empty;
             prop.GetPropList("resolution", ref name, index);

@@ -97,18 +97,18 @@ public class Scan_SpModeSetting : System.Web.UI.Page, System.Web.SessionState.IR
         if (length < 1)
             return;
 
-        List<string> modeNum = this.prop.GetMultiPropVal(strSpModeProp);
+        List<string> selectedModes = this.prop.GetMultiPropVal(strSpModeProp);
         for (int i = 0; i < length; i++)
         {
-            string strTmp = string.Empty;
-            this.prop.GetPropList(strSpModeProp, ref strTmp, i);
+            string strMode = string.Empty;
+            this.prop.GetPropList(strSpModeProp, ref strMode, i);
 
-            if (string.Compare(strTmp, this.strNoneVal, true) != 0)
+            if (string.Compare(strMode, this.strNoneVal, true) != 0)
             {
                 this.btn = new System.Web.UI.WebControls.Button();
-                this.btn.Text = this.prop.GetResourcePropVal(strSpModeProp, strTmp);
+                this.btn.Text = this.prop.GetResourcePropVal(strSpModeProp, strMode);
                 // ToolTip carries the raw mode value that Button_Click reads back.
-                this.btn.ToolTip = strTmp;
+                this.btn.ToolTip = strMode;
                 // The ID comes from the list index, so it stays the same across postbacks and the
                 // click maps back to the same button.
                 this.btn.ID = "id_btn_spmode_" + i.ToString();
@@ -117,7 +117,7 @@ public class Scan_SpModeSetting : System.Web.UI.Page, System.Web.SessionState.IR
                 this.btn.Click += new EventHandler(Button_Click);
                 this.plControls.Controls.Add(new LiteralControl("<br />"));
 
-                if (modeNum.Contains(strTmp))
+                if (selectedModes.Contains(strMode))
                 {
                     this.btn.Style["background-color"] = "Blue";
                 }
@@ -143,18 +143,18 @@ public class Scan_SpModeSetting : System.Web.UI.Page, System.Web.SessionState.IR
             }
         }
 
-        string num = ((Button)sender).ToolTip;
-        List<string> modeNum = this.prop.GetMultiPropVal(strSpModeProp);
+        string clickedMode = ((Button)sender).ToolTip;
+        List<string> selectedModes = this.prop.GetMultiPropVal(strSpModeProp);
 
-        if (modeNum.Contains(num))
+        if (selectedModes.Contains(clickedMode))
         {
             ((Button)sender).Style["background-color"] = string.Empty;
-            modeNum.Remove(num);
+            selectedModes.Remove(clickedMode);
 
             // An empty selection is never saved; "none" stands in its place.
-            if (modeNum.Count == 0)
+            if (selectedModes.Count == 0)
             {
-                modeNum.Add(this.strNoneVal);
+                selectedModes.Add(this.strNoneVal);
             }
         }
         else 
@@ -163,31 +163,31 @@ public class Scan_SpModeSetting : System.Web.UI.Page, System.Web.SessionState.IR
             // "none" is counted in Count but is removed right after the add. If neither setting
             // gives a limit, SelectedMax stays 0, so only a first choice replacing "none" can be
             // added.
-            if ((modeNum.Count < SelectedMax) || (modeNum.Contains(this.strNoneVal)))
+            if ((selectedModes.Count < SelectedMax) || (selectedModes.Contains(this.strNoneVal)))
             {
                 ((Button)sender).Style["background-color"] = "Blue";
-                modeNum.Add(num);
+                selectedModes.Add(clickedMode);
 
-                if (modeNum.Contains(this.strNoneVal))
+                if (selectedModes.Contains(this.strNoneVal))
                 {
-                    modeNum.Remove(this.strNoneVal);
+                    selectedModes.Remove(this.strNoneVal);
                 }
             }
         }
 
         // sorted by original sequence
-        List<string> selectedModeNum = new List<string>();
+        List<string> orderedModes = new List<string>();
         // The saved list is rebuilt in the order the device lists the modes, not in click order.
         // For example, with A, B and C listed and C clicked before A, it saves A, C.
-        string[] modeNumList = this.prop.GetPropList(strSpModeProp);
-        foreach (string tmpNum in modeNumList)
+        string[] listedModes = this.prop.GetPropList(strSpModeProp);
+        foreach (string listedMode in listedModes)
         {
-            if (modeNum.Contains(tmpNum))
+            if (selectedModes.Contains(listedMode))
             {
-                selectedModeNum.Add(tmpNum);
+                orderedModes.Add(listedMode);
             }
         }
 
-        this.prop.SetMultiProp(strSpModeProp, selectedModeNum);
+        this.prop.SetMultiProp(strSpModeProp, orderedModes);
     }
 }
