@@ -61,7 +61,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
         {
             // Any failure becomes a generic print-error alert plus a log entry; the exception does
             // not leave the handler.
-            ErrorAlert(Resources.Common.PrintError.ToString());
+            ErrorAlert(Resources.Common.PrintError);
             LogHelper.WriteErrorLog("AbstractUserPrintDetails.btnPrintAll_Click", ex);
         }
     }
@@ -144,7 +144,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
         }
         catch (Exception ex)
         {
-            ErrorAlert(Resources.Common.PrintError.ToString());
+            ErrorAlert(Resources.Common.PrintError);
             LogHelper.WriteErrorLog("AbstractUserPrintDetails.btnCopy_Click", ex);
         }
     }
@@ -165,7 +165,7 @@ public abstract class AbstractUserPrintDetails : MFPListMainPage
         }
         catch (Exception ex)
         {
-            ErrorAlert(Resources.Common.PrintError.ToString());
+            ErrorAlert(Resources.Common.PrintError);
             LogHelper.WriteErrorLog("AbstractUserPrintDetails.btnScanToMe_Click", ex);
         }
     }

@@ -101,7 +101,7 @@ public partial class MFPScreen_UserPrintDetails : AbstractUserPrintDetails , Sys
         // Throws if the login id is not numeric. This happens before any label is filled in.
         int loginId = int.Parse(mfploginid);
         string userName = "";
-        decimal userBalance = 0, userCredit = 0;
+        decimal userBalance = 0;
         bool unlimited;
         SharpWebUtility.GetBalanceByMfploginId(mfploginid, out unlimited, out userBalance, out userName);
         lblUserName.Text = string.Format(GetGlobalResourceObject("Common", "WelcomeUser").ToString(), userName);

@@ -26,22 +26,22 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         {
             if ("validate" == Request.Params["status"])
             {
-                List<string> checknoArray = new List<string>();    // 選択してる使用履歴リスト
+                List<string> checkedQueueIds = new List<string>();    // 選択してる使用履歴リスト
                 for (int i = 0; i < Request.Params.Count; i++)
                     if (Request.Params["input" + i] != null)
                     {
-                        checknoArray.Add(Request.Params["input" + i]);
+                        checkedQueueIds.Add(Request.Params["input" + i]);
                     }
 
                 //印刷を起動する
                 if (Request.Params["id_print"] != null)
                 {
-                    PrintSelected(checknoArray);
+                    PrintSelected(checkedQueueIds);
                 }
                 //削除を起動する
                 else if (Request.Params["id_delete"] != null)
                 {
-                    DeleteSelected(checknoArray);
+                    DeleteSelected(checkedQueueIds);
                 }
                 //MFP認証画面遷移
                 else if (Request.Params["id_use_mfp"] != null)
@@ -153,8 +153,6 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
     /// <returns></returns>
     protected string SelectedItem(List<string> list)
     {
-        string output = string.Empty;
-
         string sn = GetCurrentMFPSn();
         MfpUiApplicationItem curItem = GetMfpUiApplicationItem(sn);
         string mfpLoginId = curItem.UserMfpLoginId;
@@ -182,8 +180,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         }
         fileList.JobInfos = jobInfoList;
 
-        output = Utility.GetSerializerXml<FileList>(fileList);
-        return output;
+        return Utility.GetSerializerXml<FileList>(fileList);
     }
 
     /// <summary>
@@ -268,9 +265,6 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         }
 
         string userMfpLoginId = mfpSession.UserMfpLoginId;
-        string mfpSerialNumber = mfpSession.MfpSerialNumber;
-        string mfpDeviceId = mfpSession.MfpDeviceId;
-        string mfpIpAddress = mfpSession.MfpIpAddress;
 
         DataTable jobListTable = GetUserJobList(userMfpLoginId);
 
@@ -329,9 +323,9 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
 
     #region Header
 
-    private void InitialLable(out string str1, out string str2)
+    private void InitialLable(out string welcomeText, out string limitsText)
     {
-        str1 = str2 = "";
+        welcomeText = limitsText = "";
 
         string deviceId = Request.Params["DeviceId"];
         if (string.IsNullOrEmpty(deviceId))
@@ -354,8 +348,6 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         }
 
         string userMfpLoginId = mfpSession.UserMfpLoginId;
-        string mfpSerialNumber = mfpSession.MfpSerialNumber;
-        string mfpDeviceId = mfpSession.MfpDeviceId;
         string mfpIpAddress = mfpSession.MfpIpAddress;
 
         int loginuserid = int.Parse(userMfpLoginId);
@@ -378,7 +370,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
             welcomeTitle = welcomeTitle + "(" + Resources.Common.Balance.Trim() + availableBalance.ToString("F") + ")";
         }
 
-        str1 = welcomeTitle;
+        welcomeText = welcomeTitle;
 
         int isEnableColorCopy = 0;
         int isEnableMonoCopy = 0;
@@ -396,7 +388,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
         limitation += "F:" + (isEnableFax > 0 ? "Y" : "N");
         limitation += ")";
 
-        str2 = limitation;
+        limitsText = limitation;
     }
     #endregion
 }

@@ -34,29 +34,29 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
     protected override void InitialForm()
     {
         //得到设备SN并得到用户信息
-        string strParam = Request.Params["DeviceId"];
-        if (string.IsNullOrEmpty(strParam))
+        string deviceIdParam = Request.Params["DeviceId"];
+        if (string.IsNullOrEmpty(deviceIdParam))
         {
             Response.Redirect(string.Format("~/FatalError.aspx?msg={0}"
                             ,base.GetGlobalResourceObject("Common", "CanNotGetDeviceData")));
             return;
         }
-        string[] arrParam = strParam.Split(',');
+        string[] deviceIdParts = deviceIdParam.Split(',');
         // The DeviceId parameter may hold a comma-separated pair, in which case the second part is
         // used; otherwise the whole value is used. Values longer than 10 characters are treated as
         // a UUID and turned into a serial number.
-        string deviceId = arrParam.Length > 1 ? arrParam[1] : strParam;
-        if (deviceId.Length>10)
+        string serialNumber = deviceIdParts.Length > 1 ? deviceIdParts[1] : deviceIdParam;
+        if (serialNumber.Length>10)
         {
-            deviceId = Helper.DeviceSession.GetSerialnumberByUuid(deviceId);
+            serialNumber = Helper.DeviceSession.GetSerialnumberByUuid(serialNumber);
         }
 
         //得到设备SN并得到用户信息
-        Helper.MfpUiApplicationItem mfpItem = base.GetMfpUiApplicationItem(deviceId);
+        Helper.MfpUiApplicationItem mfpItem = base.GetMfpUiApplicationItem(serialNumber);
         if (mfpItem == null)//如果得不到则报错退出
         {
             Response.Redirect(string.Format("~/ErrorPage.aspx?msg={0}&DeviceId={1}"
-                                    , base.GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(strParam)));
+                                    , base.GetGlobalResourceObject("Common", "CanNotGetUserData"), HttpUtility.UrlEncode(deviceIdParam)));
             return;
 
         }
@@ -90,9 +90,9 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
         if (string.IsNullOrEmpty(userMfpLoginId) || userMfpLoginId == "-1")//如果拿不到则退出
             return;
 
-        DataTable _dtJobs = GetUserJobList(userMfpLoginId);
+        DataTable dtJobs = GetUserJobList(userMfpLoginId);
 
-        DataView dv = new DataView(_dtJobs);
+        DataView dv = new DataView(dtJobs);
         // Jobs are ordered oldest first, and the row positions used by the DataKeys lookup follow
         // this order.
         dv.Sort = " PrintTime asc";
@@ -108,10 +108,9 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
 
         // int.Parse throws on a non-numeric login id, so a bad id fails here before the balance
         // lookup.
-        int carduser = int.Parse(mfploginid);
+        int loginId = int.Parse(mfploginid);
         string userName = "";
         decimal availMoney = 0;
-        decimal inMoney = 0;
         bool isUnlimited;
         SharpWebUtility.GetBalanceByMfploginId(mfploginid, out isUnlimited, out availMoney, out userName);
         lblUserName.Text = string.Format(base.GetGlobalResourceObject("Common", "WelcomeUser").ToString(), userName);
@@ -211,33 +210,33 @@ out printColor, out printBw, out scan, out fax);
     protected override string SelectedDeleteItem(out string userId)
     {
         userId = string.Empty;
-        string ret = string.Empty;
-        foreach (GridViewRow rrow in CustomersGridView.Rows)
+        string queueIds = string.Empty;
+        foreach (GridViewRow row in CustomersGridView.Rows)
         {
-            CheckBox chkSelectInGridView = (CheckBox)rrow.FindControl("chkSelect");
+            CheckBox chkSelectInGridView = (CheckBox)row.FindControl("chkSelect");
             if (chkSelectInGridView == null) continue;
             if (chkSelectInGridView.Checked)
             {
-                if (string.IsNullOrEmpty(ret))
+                if (string.IsNullOrEmpty(queueIds))
                 {
                     // Uses the same page-local key lookup as SelectedItem. Selected queue ids are
                     // joined with ';', e.g. "12;15;19", and the result is empty when nothing is
                     // checked.
-                    ret = CustomersGridView.DataKeys[rrow.DataItemIndex % GridViewPageSize].Value.ToString();
+                    queueIds = CustomersGridView.DataKeys[row.DataItemIndex % GridViewPageSize].Value.ToString();
                 }
                 else
                 {
-                    ret = ret + ";" + CustomersGridView.DataKeys[rrow.DataItemIndex % GridViewPageSize].Value.ToString();
+                    queueIds = queueIds + ";" + CustomersGridView.DataKeys[row.DataItemIndex % GridViewPageSize].Value.ToString();
                 }
 
                 // When several jobs are checked, userId ends up as the user id from the last
                 // checked row.
-                Label lbl = (Label)rrow.FindControl("lblUserId");
-                if (lbl != null)
-                    userId = lbl.Text;
+                Label lblUserId = (Label)row.FindControl("lblUserId");
+                if (lblUserId != null)
+                    userId = lblUserId.Text;
             }
         }
-        return ret;
+        return queueIds;
     }
 
     #endregion
@@ -248,24 +247,24 @@ out printColor, out printBw, out scan, out fax);
     protected override bool IsTimeOut()
     {
         //得到设备SN并得到用户信息
-        string strParam = Request.Params["DeviceId"];
-        if (string.IsNullOrEmpty(strParam))
+        string deviceIdParam = Request.Params["DeviceId"];
+        if (string.IsNullOrEmpty(deviceIdParam))
         {
             Response.Redirect(string.Format("~/FatalError.aspx?msg={0}"
                             , base.GetGlobalResourceObject("Common", "CanNotGetDeviceData")));
             return true;
         }
-        string[] arrParam = strParam.Split(',');
-        string deviceId = arrParam.Length > 1 ? arrParam[1] : strParam;
+        string[] deviceIdParts = deviceIdParam.Split(',');
+        string serialNumber = deviceIdParts.Length > 1 ? deviceIdParts[1] : deviceIdParam;
         // This lookup must stay in step with InitialForm, so the timeout check resolves the same
         // device as the page load did.
-        if (deviceId.Length > 10)
+        if (serialNumber.Length > 10)
         {
-            deviceId = Helper.DeviceSession.GetSerialnumberByUuid(deviceId);
+            serialNumber = Helper.DeviceSession.GetSerialnumberByUuid(serialNumber);
         }
 
         //得到设备SN并得到用户信息
-        Helper.MfpUiApplicationItem mfpItem = base.GetMfpUiApplicationItem(deviceId);
+        Helper.MfpUiApplicationItem mfpItem = base.GetMfpUiApplicationItem(serialNumber);
         // Losing the session item counts as a timeout. The base exit handler runs and the caller
         // must stop, since true is returned.
         if (mfpItem == null)//如果得不到则抵扣超时
