@@ -90,8 +90,7 @@ public abstract class AbstractICCardRegister : System.Web.UI.Page
     /// <param name="cardID">卡ID</param>
     private string RegisterICcard(string loginName,string pwd, string cardID)
     {
-        string result = SharpWebUtility.BindUserCard(loginName, pwd, cardID);
-        return result;
+        return SharpWebUtility.BindUserCard(loginName, pwd, cardID);
     }
 
     /// <summary>

@@ -22,8 +22,8 @@ public partial class _Default : BasePage
 
         // DeviceId may hold a comma-separated pair, and only the second part is used as the UUID.
         // "x,y" gives "y", and a value without a comma is used whole.
-        string[] test = deviceId.Split(",".ToCharArray());
-        string uuid = test.Length > 1 ? test[1].ToString() : deviceId;
+        string[] parts = deviceId.Split(",".ToCharArray());
+        string uuid = parts.Length > 1 ? parts[1] : deviceId;
 
         // The item keeps the raw UUID as MfpDeviceId before uuid is overwritten below.
         Helper.MfpUiApplicationItem mfpUiAppItem = new Helper.MfpUiApplicationItem() { MfpDeviceId = uuid, OsaInfo = osaReqInfo };

@@ -37,7 +37,7 @@ public class FatalError : Page, IRequiresSessionState
                 string[] arrDevice = strDeviceId.Split(',');
                 // With a comma the second field is used, e.g. "abc,1234567890AB" gives
                 // "1234567890AB"; without one the whole value is kept.
-                string strUuid = (1 < arrDevice.Length) ? arrDevice[1].ToString() : strDeviceId;
+                string strUuid = (1 < arrDevice.Length) ? arrDevice[1] : strDeviceId;
                 // Values of ten characters or fewer are passed on unchanged; longer ones are
                 // looked up as a UUID.
                 if (10 < strUuid.Length)

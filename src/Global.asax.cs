@@ -66,7 +66,7 @@ public class Global : System.Web.HttpApplication
 
         string message = "Error Caught in Application_Error event\n" +
           "Error in: " + Request.Url.ToString() +
-          "\nError Message:" + bex.Message.ToString() +
+          "\nError Message:" + bex.Message +
           "\nStack Trace:" + bex.StackTrace.ToString() +
           "\n";
         LogHelper.WriteErrorLog(message, bex);
@@ -99,9 +99,9 @@ public class Global : System.Web.HttpApplication
         {
             if (Request.Headers.AllKeys[i] == "Accept-Charset")
             {
-                char[] termStrings = new char[] { ',', ';' };
+                char[] separators = new char[] { ',', ';' };
 
-                string[] vals = Request.Headers.Get(i).Split(termStrings);
+                string[] vals = Request.Headers.Get(i).Split(separators);
                 if (vals.Length > 0)
                 {
                     result = vals[0];

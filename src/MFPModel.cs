@@ -13,16 +13,16 @@ public class MFPModel
 
     public MFPModel(HttpRequest request)
     {
-        Match m = Regex.Match(request.UserAgent ?? "", @"OSA/(\d)[.\d]* \((\w+); (\w+)\)");
-        IsHtmlBrowser = m.Groups[2].Value == "Browser";
-        switch (m.Groups[1].Value)
+        Match match = Regex.Match(request.UserAgent ?? "", @"OSA/(\d)[.\d]* \((\w+); (\w+)\)");
+        IsHtmlBrowser = match.Groups[2].Value == "Browser";
+        switch (match.Groups[1].Value)
         {
             case "2": OSAVersion = E_EA_OSA_TYPE.OSA20; break;
             case "3": OSAVersion = E_EA_OSA_TYPE.OSA30; break;
             case "4": OSAVersion = E_EA_OSA_TYPE.OSA40; break;
             default: OSAVersion = E_EA_OSA_TYPE.Other; break;
         }
-        switch (m.Groups[3].Value)
+        switch (match.Groups[3].Value)
         {
             case "BW": ColorMode = E_EA_COLOR_TYPE.BWCOLOR; break;
             case "Color": ColorMode = E_EA_COLOR_TYPE.FULLCOLOR; break;

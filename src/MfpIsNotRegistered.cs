@@ -21,8 +21,8 @@ public partial class MfpIsNotRegistered : System.Web.UI.Page
         {
             // DeviceId may carry a comma list; the second entry is taken as the uuid, otherwise
             // the whole value. Without DeviceId, uuid stays empty and SN prints empty.
-            string[] tmp = DeviceId.Split(new char[] { ',' });
-            uuid = (tmp.Length > 1) ? tmp[1] : DeviceId;
+            string[] parts = DeviceId.Split(new char[] { ',' });
+            uuid = (parts.Length > 1) ? parts[1] : DeviceId;
         }
         // Identifiers over 10 characters are looked up as a uuid; shorter ones are shown as the
         // serial number directly.

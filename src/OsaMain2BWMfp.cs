@@ -69,11 +69,11 @@ public partial class OsaMain2BWMfp : MainOSA
                 //请求用户登录
                 if (!ICCardFlg)
                 {
-                    direct_Login(Convert.ToString(Request.Params["id_Login"]), Convert.ToString(Request.Params["id_password"]), E_EA_OSA_TYPE.bw);
+                    direct_Login(Request.Params["id_Login"], Request.Params["id_password"], E_EA_OSA_TYPE.bw);
                 }
                 else
                 {
-                    iccard_Login(Convert.ToString(Request.Params["id_ic"]), E_EA_OSA_TYPE.bw);
+                    iccard_Login(Request.Params["id_ic"], E_EA_OSA_TYPE.bw);
                 }
             }
             else if (!string.IsNullOrEmpty(Request.Params["btnInput"]))

@@ -149,20 +149,20 @@ public class OsaMain4 : MainOSA, System.Web.SessionState.IRequiresSessionState
             }
 
             
-            String op = "";
+            String iccardId = "";
             if ("iccardlogin" == this.Request.Params["op"])
             {
-                op = this.Request.Params["iccard_id"];
+                iccardId = this.Request.Params["iccard_id"];
             }
-            if (op == null || op.Trim() == "")
+            if (iccardId == null || iccardId.Trim() == "")
             {
                 return;
             }
 
             try
             {
-                LogHelper.WriteInfoLog("Main4.aspx, Page_Load, iccard_Login,iccardid:" + op);
-                iccard_Login(op,E_EA_OSA_TYPE.WEB21);
+                LogHelper.WriteInfoLog("Main4.aspx, Page_Load, iccard_Login,iccardid:" + iccardId);
+                iccard_Login(iccardId,E_EA_OSA_TYPE.WEB21);
                 if (String.IsNullOrEmpty(div_error))
                 {
                     return;
@@ -252,22 +252,22 @@ public class OsaMain4 : MainOSA, System.Web.SessionState.IRequiresSessionState
         try
         {
             //入力した内容を変換
-            String op = GetICCardTableString(InputID.Text);
-            if(op.IndexOf("\n", StringComparison.Ordinal)!= -1)
+            String iccardId = GetICCardTableString(InputID.Text);
+            if(iccardId.IndexOf("\n", StringComparison.Ordinal)!= -1)
             {
-                op = op.Replace("\n", "");
+                iccardId = iccardId.Replace("\n", "");
             }
-            if(op.IndexOf("\r", StringComparison.Ordinal) != -1)
+            if(iccardId.IndexOf("\r", StringComparison.Ordinal) != -1)
             {
-                op = op.Replace("\r", "");
+                iccardId = iccardId.Replace("\r", "");
             }
 
             //カード情報を削除
             InputID.Text = "";
 
             //ログイン
-            LogHelper.WriteInfoLog("OsaMain.aspx, Login_Click, input card id:" + op);
-            iccard_Login(op, E_EA_OSA_TYPE.WEB21);
+            LogHelper.WriteInfoLog("OsaMain.aspx, Login_Click, input card id:" + iccardId);
+            iccard_Login(iccardId, E_EA_OSA_TYPE.WEB21);
 
             if (String.IsNullOrEmpty(div_error))
             {

@@ -47,18 +47,18 @@ public class OsaMainMfp : MainOSA, IRequiresSessionState
     {
         try
         {
-            string op = string.Empty;
+            string iccardId = string.Empty;
             if (UtilCommon.GetICCardFlg && "iccardlogin" == Request.Params["op"])
             {
-                op = Request.Params["iccard_id"] ?? "";
+                iccardId = Request.Params["iccard_id"] ?? "";
             }
 
-            if (!string.IsNullOrEmpty(op.Trim()))
+            if (!string.IsNullOrEmpty(iccardId.Trim()))
             {
                 try
                 {
-                    LogHelper.WriteInfoLog("OsaMainMfp.aspx, Page_Load, iccard_Login,iccardid:" + op);
-                    iccard_Login(op, E_EA_OSA_TYPE.MFP);
+                    LogHelper.WriteInfoLog("OsaMainMfp.aspx, Page_Load, iccard_Login,iccardid:" + iccardId);
+                    iccard_Login(iccardId, E_EA_OSA_TYPE.MFP);
                     return;
                 }
                 catch

@@ -56,12 +56,12 @@ public class RegisterICCardForOsaMain : AbstractICCardRegister
 
     protected override void RegisterComplete()
     {
-        SuccessMessage(Resources.Common.RegisterSucceeded.ToString());
+        SuccessMessage(Resources.Common.RegisterSucceeded);
     }
 
     protected override void RegisterError()
     {
-        span_msg.Text = Resources.Common.LoginFail_IdOrPwdError.ToString();
+        span_msg.Text = Resources.Common.LoginFail_IdOrPwdError;
     }
 
     protected override void RegisterError(string error)
@@ -74,6 +74,6 @@ public class RegisterICCardForOsaMain : AbstractICCardRegister
         // Alert appears after page load, then the parent frame returns to OsaMain.aspx;
         // attachEvent covers browsers without addEventListener.
         Page.ClientScript.RegisterClientScriptBlock(GetType(), "SuccessMessage",
-                    "    <script language='javascript' type='text/javascript'>\r\n        function success() {\r\n            alert('" + msg + ", " + Resources.Common.OperationSucceeded.ToString() + "');\r\n            window.parent.location.href='OsaMain.aspx';\r\n        }\r\n        // Successmsg.\r\n        if ( window.attachEvent)  window.attachEvent('onload',function() { success();});\r\n        else window.addEventListener('load',function() { success();},true);\r\n    </script>\r\n");
+                    "    <script language='javascript' type='text/javascript'>\r\n        function success() {\r\n            alert('" + msg + ", " + Resources.Common.OperationSucceeded + "');\r\n            window.parent.location.href='OsaMain.aspx';\r\n        }\r\n        // Successmsg.\r\n        if ( window.attachEvent)  window.attachEvent('onload',function() { success();});\r\n        else window.addEventListener('load',function() { success();},true);\r\n    </script>\r\n");
     }
 }

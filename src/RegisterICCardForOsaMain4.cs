@@ -60,13 +60,13 @@ public class RegisterICCardForOsaMain4 : AbstractICCardRegister, IRequiresSessio
     #region implements
     protected override  void RegisterComplete()
     {
-        SuccessMessage(Resources.Common.RegisterSucceeded.ToString());
+        SuccessMessage(Resources.Common.RegisterSucceeded);
     }
 
 
     protected override void RegisterError()
     {
-        span_msg.Text = Resources.Common.LoginFail_IdOrPwdError.ToString();
+        span_msg.Text = Resources.Common.LoginFail_IdOrPwdError;
     }
 
     protected override void RegisterError(string error)
@@ -80,9 +80,8 @@ public class RegisterICCardForOsaMain4 : AbstractICCardRegister, IRequiresSessio
     {
 
         
-        ClientScriptManager cs = Page.ClientScript;
         // The fixed key registers the script once per request. window.parent reloads the enclosing
         // frame's page, and attachEvent serves older IE.
-        cs.RegisterClientScriptBlock(this.GetType(), "SuccessMessage", "    <script language='javascript' type='text/javascript'>\r\n        function success() {\r\n            alert('" + msg + ", " + Resources.Common.OperationSucceeded.ToString() + "');\r\n            window.parent.location.href='OsaMain4.aspx';\r\n        }\r\n        // Successmsg.\r\n        if ( window.attachEvent)  window.attachEvent('onload',function() { success();});\r\n        else window.addEventListener('load',function() { success();},true);\r\n    </script>\r\n");
+        Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "SuccessMessage", "    <script language='javascript' type='text/javascript'>\r\n        function success() {\r\n            alert('" + msg + ", " + Resources.Common.OperationSucceeded + "');\r\n            window.parent.location.href='OsaMain4.aspx';\r\n        }\r\n        // Successmsg.\r\n        if ( window.attachEvent)  window.attachEvent('onload',function() { success();});\r\n        else window.addEventListener('load',function() { success();},true);\r\n    </script>\r\n");
     }
 }

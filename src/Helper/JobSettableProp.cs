@@ -75,16 +75,16 @@ namespace Helper
             prop.Add(values.Select(v => new XElement("setting", v)));
         }
 
-        public int GetPropMax(string sysname, ref string keyword)
+        public int GetPropMax(string sysname, ref string maxText)
         {
-            keyword = (string)Prop(sysname).Attribute("max");
-            return int.Parse(keyword);
+            maxText = (string)Prop(sysname).Attribute("max");
+            return int.Parse(maxText);
         }
 
-        public int GetPropMin(string sysname, ref string keyword)
+        public int GetPropMin(string sysname, ref string minText)
         {
-            keyword = (string)Prop(sysname).Attribute("min");
-            return int.Parse(keyword);
+            minText = (string)Prop(sysname).Attribute("min");
+            return int.Parse(minText);
         }
 
         /// <summary>

@@ -21,12 +21,12 @@ namespace PrintControl.Business
         /// </summary>
         public static decimal GetTotalScanMonoColorPaperCost(string printerIp, string paperSize, int copies, string duplex, int colorPages, int monoPages, ref decimal monoCost, ref decimal colorCost, ref decimal paperCost, string jobType)
         {
-            const string price = "SELECT c.{0} FROM Costs c JOIN Printers p ON p.PrinterID = c.PrinterID WHERE p.PrinterIP = ? AND c.PaperSize = ? AND c.JobType = ?";
+            const string priceQuery = "SELECT c.{0} FROM Costs c JOIN Printers p ON p.PrinterID = c.PrinterID WHERE p.PrinterIP = ? AND c.PaperSize = ? AND c.JobType = ?";
             int pages = colorPages + monoPages;
             int sheets = duplex == "D" ? (pages + 1) / 2 : pages;
-            monoCost = monoPages * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(price, "MonoPrice"), printerIp, paperSize, jobType));
-            colorCost = colorPages * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(price, "ColorPrice"), printerIp, paperSize, jobType));
-            paperCost = sheets * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(price, "PaperPrice"), printerIp, paperSize, jobType));
+            monoCost = monoPages * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(priceQuery, "MonoPrice"), printerIp, paperSize, jobType));
+            colorCost = colorPages * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(priceQuery, "ColorPrice"), printerIp, paperSize, jobType));
+            paperCost = sheets * copies * Convert.ToDecimal(DbHelper.Scalar(string.Format(priceQuery, "PaperPrice"), printerIp, paperSize, jobType));
             return monoCost + colorCost + paperCost;
         }
     }
