@@ -53,7 +53,7 @@ public class MFPListMainPage : System.Web.UI.Page
     /// Binds the grid to its data source, keyed by the given comma-separated field names, on the
     /// page it shows, and fills in its page number and page count.
     /// </summary>
-    public void SetListMainPgae(GridView gridView, Label currentPage, Label totalPage, string fieldNames)
+    public void SetListMainPage(GridView gridView, Label currentPage, Label totalPage, string fieldNames)
     {
         gridView.DataKeyNames = fieldNames.Split(',');
         gridView.DataBind();

@@ -71,7 +71,7 @@ public partial class MFPScreen_UserPrintDetails : AbstractUserPrintDetails , Sys
         hidSN.Value = applicationItem.MfpSerialNumber;
         hidDeviceId.Value = applicationItem.MfpDeviceId;
         hidIpAddress.Value = applicationItem.MfpIpAddress;
-        InitialLable(applicationItem.UserMfpLoginId, applicationItem.MfpIpAddress);
+        InitialLabel(applicationItem.UserMfpLoginId, applicationItem.MfpIpAddress);
         InitialGridView();
     }
 
@@ -88,7 +88,7 @@ public partial class MFPScreen_UserPrintDetails : AbstractUserPrintDetails , Sys
         // Jobs are listed oldest first, so paging runs through them in print-time order.
         dataView.Sort = " PrintTime asc";
         CustomersGridView.DataSource = dataView;
-        SetListMainPgae(CustomersGridView, lblCurrentPage, lblTotalPage, "QueueId,UserId,PrintTime,FileName,Pages,Sets,EcoPrint,Duplex,Save");
+        SetListMainPage(CustomersGridView, lblCurrentPage, lblTotalPage, "QueueId,UserId,PrintTime,FileName,Pages,Sets,EcoPrint,Duplex,Save");
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ public partial class MFPScreen_UserPrintDetails : AbstractUserPrintDetails , Sys
     /// </summary>
     /// <param name="mfploginid"></param>
     /// <param name="ipAddress"></param>
-    private void InitialLable(string mfploginid, string ipAddress)
+    private void InitialLabel(string mfploginid, string ipAddress)
     {
         // Throws if the login id is not numeric. This happens before any label is filled in.
         int loginId = int.Parse(mfploginid);

@@ -17,8 +17,8 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
 {
     public string content = string.Empty;
     public string buttons = string.Empty;
-    public string welcomeTitle1 = string.Empty;
-    public string welcomeTitle2 = string.Empty;
+    public string welcomeText = string.Empty;
+    public string limitsText = string.Empty;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -57,17 +57,17 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
                 }
             }
 
-            InitialLable(out welcomeTitle1, out welcomeTitle2);
+            InitialLabel(out welcomeText, out limitsText);
 
             if (null != Request.Params["selectall"])
             {
                 content = GenerateHtml(Request.Params["selectall"].Trim() == "1");
-                buttons = GenerateACLButtons(Request.Params["selectall"].Trim() == "1", welcomeTitle2);
+                buttons = GenerateACLButtons(Request.Params["selectall"].Trim() == "1", limitsText);
             }
             else
             {
                 content = GenerateHtml(false);
-                buttons = GenerateACLButtons(false, welcomeTitle2);
+                buttons = GenerateACLButtons(false, limitsText);
             }
         }
         catch (Exception ex)
@@ -323,7 +323,7 @@ public partial class MFPScreen_UserPrintDetailsFor2 : MFPListMainPage
 
     #region Header
 
-    private void InitialLable(out string welcomeText, out string limitsText)
+    private void InitialLabel(out string welcomeText, out string limitsText)
     {
         welcomeText = limitsText = "";
 

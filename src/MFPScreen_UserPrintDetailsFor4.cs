@@ -74,7 +74,7 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
         ViewState["MfpIpAddress"] = mfpItem.MfpIpAddress;
 
         //显示用户名，账户余额
-        InitialLable(mfpItem.UserMfpLoginId, mfpItem.MfpIpAddress);
+        InitialLabel(mfpItem.UserMfpLoginId, mfpItem.MfpIpAddress);
 
         //显示等待晒印表
         InitialGridView();
@@ -97,13 +97,13 @@ public partial class MFPScreen_UserPrintDetailsFor4 : AbstractUserPrintDetails, 
         // this order.
         dv.Sort = " PrintTime asc";
         CustomersGridView.DataSource = dv;
-        this.SetListMainPgae(CustomersGridView, lblCurrentPage, lblTotalPage, "QueueId,UserId,PrintTime,FileName,Pages,Sets,EcoPrint,Duplex,Save");
+        this.SetListMainPage(CustomersGridView, lblCurrentPage, lblTotalPage, "QueueId,UserId,PrintTime,FileName,Pages,Sets,EcoPrint,Duplex,Save");
     }
 
     /// <summary>
     /// 显示用户名，账户余额
     /// </summary>
-    private void InitialLable(string mfploginid, string ipAddress)
+    private void InitialLabel(string mfploginid, string ipAddress)
     {
 
         // int.Parse throws on a non-numeric login id, so a bad id fails here before the balance

@@ -133,22 +133,22 @@ public class Scan_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         // empty label, and the result is written back so later requests reuse it.
         if (string.IsNullOrEmpty(current_session.original_size_lbl))
         {
-            current_session.original_size_lbl = prop.GetResourcePropSetttingVal("original-size");
+            current_session.original_size_lbl = prop.GetResourcePropSettingVal("original-size");
         }
         str_read_value = current_session.original_size_lbl;
 
         if (string.IsNullOrEmpty(current_session.send_size_lbl))
         {
-            current_session.send_size_lbl = prop.GetResourcePropSetttingVal("send-size");
+            current_session.send_size_lbl = prop.GetResourcePropSettingVal("send-size");
         }
         str_send_value = current_session.send_size_lbl;
 
-        str_resolution = prop.GetResourcePropSetttingVal("resolution");
-        str_file_format = prop.GetResourcePropSetttingVal("file-format");
-        str_file_comp = prop.GetResourcePropSetttingVal("compression");
+        str_resolution = prop.GetResourcePropSettingVal("resolution");
+        str_file_format = prop.GetResourcePropSettingVal("file-format");
+        str_file_comp = prop.GetResourcePropSettingVal("compression");
 
 
-        str_color_mode = prop.GetResourcePropSetttingVal("color-mode");
+        str_color_mode = prop.GetResourcePropSettingVal("color-mode");
          // An empty colour-mode value hides the whole colour row instead of showing a blank entry.
          if (str_color_mode.Equals(string.Empty))
         {
@@ -157,7 +157,7 @@ public class Scan_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
       
 
         str_exposure_level = prop.GetPropVal("exposure-level");
-        str_exposure_mode = prop.GetResourcePropSetttingVal("exposure-mode");
+        str_exposure_mode = prop.GetResourcePropSettingVal("exposure-mode");
         // An exposure level of "0" is shown as AUTO.
         if (str_exposure_level.CompareTo("0") == 0)
         {
@@ -180,11 +180,11 @@ public class Scan_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
             str_sp_mode = string.Join(" / ", lstResourceVals.ToArray());
         }
 
-        if (!string.IsNullOrEmpty(prop.GetResourcePropSetttingVal("preview")))
+        if (!string.IsNullOrEmpty(prop.GetResourcePropSettingVal("preview")))
         {
             id_preview.Visible = true;
             id_preview.Value = Resources.ScanStrings.MAIN_BTN_PREVIEW;
-            this.str_preview = prop.GetResourcePropSetttingVal("preview");
+            this.str_preview = prop.GetResourcePropSettingVal("preview");
         }
         base.OnInit(e);
     }

@@ -720,9 +720,9 @@ public class SharpWebUtility
     /// </summary>
     /// <param name="printerIp">printerIp</param>
     /// <returns>当前登录的用户名称</returns>
-    public static string GetCurrentSweapCardUserName(string printerIp)
+    public static string GetCurrentSwipeCardUserName(string printerIp)
     {
-        return UsersBLL.GetCurrentSweapCardUserName(printerIp);
+        return UsersBLL.GetCurrentSwipeCardUserName(printerIp);
     }
 
     /// <summary>
@@ -851,14 +851,14 @@ public class SharpWebUtility
     /// </summary>
     /// <param name="groupIds"></param>
     /// <returns></returns>
-    public static List<int> GetSameprgPrinterIDsByPrgids(List<string> groupIds)
+    public static List<int> GetPrinterIDsByGroupIds(List<string> groupIds)
     {
         List<int> printerIds = new List<int>();
         List<PrintersEntity> printers = new List<PrintersEntity>();
 
         foreach (string groupId in groupIds)
         {
-            var groupPrinters = PrintersBLL.GetPrintersByPgroupID(int.Parse(groupId));
+            var groupPrinters = PrintersBLL.GetPrintersByGroupID(int.Parse(groupId));
             if (groupPrinters != null && groupPrinters.Count > 0)
             {
                 printers.AddRange(groupPrinters);
@@ -918,7 +918,7 @@ public class SharpWebUtility
     /// </summary>
     /// <param name="userName"></param>
     /// <returns></returns>
-    public static List<PausedPrintJob> GetAuditJobByAduitUser(string userName)
+    public static List<PausedPrintJob> GetAuditJobByAuditUser(string userName)
     {
         bool isAuditUser;
         var printQueues = PrintQueueBLL.GetAuditPrintQueue(userName, out isAuditUser);
@@ -1260,7 +1260,7 @@ public class SharpWebUtility
     /// <param name="groupIds"></param>
     /// <param name="printerIP"></param>
     /// <returns></returns>
-    public static List<int> GetVirtualPrinteridsByGrpidlst(List<string> groupIds, string printerIP)
+    public static List<int> GetVirtualPrinterIDsByGroupIds(List<string> groupIds, string printerIP)
     {
         List<int> printerIds = new List<int>();
         var printer = PrintersBLL.GetPrinterByPrinterIP(printerIP);
@@ -1269,7 +1269,7 @@ public class SharpWebUtility
             return printerIds;
         }
 
-        var virtualPrinters = PrintersBLL.GetVirtualPrintersByPgroupIDlst(groupIds).Where(p => p.ServerID == printer.ServerID).ToList();
+        var virtualPrinters = PrintersBLL.GetVirtualPrintersByGroupIds(groupIds).Where(p => p.ServerID == printer.ServerID).ToList();
         if (virtualPrinters == null || virtualPrinters.Count == 0)
         {
             return printerIds;

@@ -106,7 +106,7 @@ public class UtilCommon
         return new MFPJob(jobId, functionId);
     }
 
-    public static void SaveJobRecrod(int userid, MFPJob mfpjob, string pageType, int pageNum, int paperCount, int copyCount, int Duplex, string serialNumber)
+    public static void SaveJobRecord(int userid, MFPJob mfpjob, string pageType, int pageNum, int paperCount, int copyCount, int Duplex, string serialNumber)
     {
         int jobType;
         // An empty pageType gives job type 26 and any other value gives 27; null is not equal to
@@ -418,7 +418,7 @@ public class UtilCommon
     /// </summary>
     /// <param name="sn"></param>
     /// <returns></returns>
-    public static bool IsSerialNumberExsit(string sn)
+    public static bool IsSerialNumberExist(string sn)
     {
         return IsMfpExistInDbBySerialNumber(sn);
     }

@@ -127,12 +127,12 @@ public class DataLayerTests
     [Test]
     public void MfpsAreFoundByIpSerialNumberNameAndGroup()
     {
-        Assert.IsFalse(UtilCommon.IsSerialNumberExsit("MX0000009"));
+        Assert.IsFalse(UtilCommon.IsSerialNumberExist("MX0000009"));
         Assert.IsTrue(UtilCommon.IsMfpExistInDbByIp(Ip));
         Assert.AreEqual(Ip, SharpWebUtility.GetPrinterIPByPrinterName("MX-Office"));
         Assert.AreEqual("MX-Office", SharpWebUtility.GetMFPPrinterNameAndIp().Keys.Cast<string>().Single());
-        CollectionAssert.AreEqual(new[] { 1, 2 }, SharpWebUtility.GetSameprgPrinterIDsByPrgids(new List<string> { "1" }));
-        CollectionAssert.AreEqual(new[] { 2 }, SharpWebUtility.GetVirtualPrinteridsByGrpidlst(new List<string> { "1" }, Ip));
+        CollectionAssert.AreEqual(new[] { 1, 2 }, SharpWebUtility.GetPrinterIDsByGroupIds(new List<string> { "1" }));
+        CollectionAssert.AreEqual(new[] { 2 }, SharpWebUtility.GetVirtualPrinterIDsByGroupIds(new List<string> { "1" }, Ip));
     }
 
     [Test]
@@ -153,8 +153,8 @@ public class DataLayerTests
         Assert.IsNull(SharpWebUtility.GetAccountInfo("carol", Ip));
 
         DbHelper.Execute("INSERT INTO PrintQueue (QUEUE_ID, PRINTERID, USER_NAME, QUEUE_STATUS, AUDIT_USER) VALUES ('301', 1, 'alice', 'A', 'bob')");
-        Assert.IsEmpty(SharpWebUtility.GetAuditJobByAduitUser("alice"));
-        Assert.AreEqual("301", SharpWebUtility.GetAuditJobByAduitUser("bob").Single().JobID);
+        Assert.IsEmpty(SharpWebUtility.GetAuditJobByAuditUser("alice"));
+        Assert.AreEqual("301", SharpWebUtility.GetAuditJobByAuditUser("bob").Single().JobID);
         SharpWebUtility.ReleaseAuditJob("301", "bob");
         CollectionAssert.Contains(HeldJobs("10001"), "301");
         SharpWebUtility.ReleasePrintJob("301");

@@ -5,8 +5,8 @@
 <form id="frmMain" runat="server">
 <input type="hidden" name="status" value="validate" />
 <input type="hidden" name="DeviceId" value="<%= HttpUtility.HtmlAttributeEncode(Request.Params["DeviceId"]) %>" />
-<p><%= HttpUtility.HtmlEncode(welcomeTitle1) %></p>
-<p><%= welcomeTitle2 %></p>
+<p><%= HttpUtility.HtmlEncode(welcomeText) %></p>
+<p><%= limitsText %></p>
 <ul><%= content %></ul>
 <ul><%= buttons %></ul>
 <input type="submit" name="id_print" value="Print" />

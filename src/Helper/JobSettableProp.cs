@@ -109,7 +109,7 @@ namespace Helper
         /// <summary>
         /// The panel text of the current setting; empty when the job has none.
         /// </summary>
-        public string GetResourcePropSetttingVal(string sysname)
+        public string GetResourcePropSettingVal(string sysname)
         {
             string value = GetPropVal(sysname);
             return value.Length == 0 ? string.Empty : GetResourcePropVal(sysname, value);

@@ -32,7 +32,7 @@ namespace PrintControl.Business
             return DbHelper.Query<PrintersEntity>(PrinterColumns + "ORDER BY PrinterID");
         }
 
-        public static List<PrintersEntity> GetPrintersByPgroupID(int groupId)
+        public static List<PrintersEntity> GetPrintersByGroupID(int groupId)
         {
             return DbHelper.Query<PrintersEntity>(PrinterColumns + "WHERE PrinterGroupID = ? ORDER BY PrinterID", groupId.ToString());
         }
@@ -40,7 +40,7 @@ namespace PrintControl.Business
         /// <summary>
         /// The virtual printers (PrinterType 'V': the queues a group's MFPs print from) of the groups.
         /// </summary>
-        public static IEnumerable<PrintersEntity> GetVirtualPrintersByPgroupIDlst(List<string> groupIds)
+        public static IEnumerable<PrintersEntity> GetVirtualPrintersByGroupIds(List<string> groupIds)
         {
             return GetPrinters().Where(p => p.PrinterType == "V" && groupIds.Contains(p.PrinterGroupID));
         }

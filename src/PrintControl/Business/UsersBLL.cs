@@ -150,7 +150,7 @@ namespace PrintControl.Business
         /// <summary>
         /// The user logged in by card on the MFP at printerIp, "" when none is.
         /// </summary>
-        public static string GetCurrentSweapCardUserName(string printerIp)
+        public static string GetCurrentSwipeCardUserName(string printerIp)
         {
             return Convert.ToString(DbHelper.Scalar(
                 "SELECT d.LoginUserName FROM DeviceSession d JOIN Printers p ON p.MFPSN = d.SerialNumber WHERE p.PrinterIP = ? ORDER BY d.UpdateTime DESC LIMIT 1", printerIp));
