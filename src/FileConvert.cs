@@ -139,7 +139,7 @@ public class FileConvert
                 Pages = matches.Count;
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             Pages = 0;
         }

@@ -15,12 +15,6 @@ using System.Security.Principal;
 using System.Web.Hosting;
 using System.Web.Mail;
 using System.Web.Profile;
-using System.Web;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.UI.HtmlControls;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
 using Resources;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
@@ -172,7 +166,7 @@ public class OsaMain4 : MainOSA, System.Web.SessionState.IRequiresSessionState
                     div_errordisp.InnerText = div_error;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 div_errordisp.InnerText = Resources.Common.SystemError;
             }
@@ -279,7 +273,7 @@ public class OsaMain4 : MainOSA, System.Web.SessionState.IRequiresSessionState
             }
 
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             div_errordisp.InnerText = Resources.Common.SystemError;
         }

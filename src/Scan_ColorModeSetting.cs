@@ -12,11 +12,11 @@ using Resources;
 public class Scan_ColorModeSetting : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected const string COLOR_MODE = "color-mode"; 
-    protected new System.Web.Profile.DefaultProfile Profile
+    protected System.Web.Profile.DefaultProfile Profile
     {
         get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
-    protected new ASP.global_asax ApplicationInstance
+    protected ASP.global_asax ApplicationInstance
     {
         get { return (ASP.global_asax)this.Context.ApplicationInstance; }
     }

@@ -11,7 +11,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
     protected System.Web.UI.WebControls.Panel plControls;
     protected global::System.Web.UI.HtmlControls.HtmlForm fileformat_form;
     protected global::Helper.JobSettableProp prop;
-    protected new global::System.Web.Profile.DefaultProfile Profile {
+    protected global::System.Web.Profile.DefaultProfile Profile {
         get {
             return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
@@ -23,7 +23,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
     
     protected TextBox encpdfpass_tbox;
     
-    protected new global::ASP.global_asax ApplicationInstance {
+    protected global::ASP.global_asax ApplicationInstance {
         get {
             return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
         }

@@ -31,7 +31,7 @@ public class Scan_Preview : System.Web.UI.Page
     {
         get { return (DefaultProfile)this.Context.Profile; }
     }
-    protected new ASP.global_asax ApplicationInstance
+    protected ASP.global_asax ApplicationInstance
     {
         get { return (ASP.global_asax)this.Context.ApplicationInstance; }
     }

@@ -57,7 +57,7 @@ public class ShowContent
                             spooledFile.MoveTo(System.IO.Path.Combine(xpsPath));
                         }
                     }
-                    catch (IOException ioex)
+                    catch (IOException)
                     {
                         try
                         {
@@ -67,18 +67,18 @@ public class ShowContent
                                 spooledFile.CopyTo(System.IO.Path.Combine(xpsPath));
                             }
                         }
-                        catch (IOException ioEx2)
+                        catch (IOException)
                         {
                             pages = 0;
                             return false;
                         }
-                        catch (System.Exception ex)
+                        catch (System.Exception)
                         {
                             pages = 0;
                             return false;
                         }
                     }
-                    catch (System.Exception ex)
+                    catch (System.Exception)
                     {
                         pages = 0;
                         return false;
@@ -99,7 +99,7 @@ public class ShowContent
                             path = xpsPath;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         pages = 0;
                         return false;
@@ -194,7 +194,7 @@ public class ShowContent
 
         return filePath;
         }
-        catch (Exception ex) {
+        catch (Exception) {
             return string.Empty;
         }
     }
@@ -319,7 +319,7 @@ public class ShowContent
 
             pages = fileConvert.Pages;
         }
-        catch (Exception ex) {
+        catch (Exception) {
             pages = 0;
             return false;
         }
