@@ -63,7 +63,7 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
                 return;
             }
             prop = new JobSettableProp(session);
-            activeStyleSheet.Text = String.Format(("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>"), session.css_file);
+            activeStyleSheet.Text = String.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", session.css_file);
         }
 
         if (prop != null)
@@ -283,10 +283,10 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
         }
         // AutoPostBack makes each new selection post back immediately, so the level is saved
         // without pressing OK.
-        ddList.AutoPostBack = true; ;
+        ddList.AutoPostBack = true;
         if (fAuto == true)
         {
-            ddList.Enabled = false; ;
+            ddList.Enabled = false;
         }
         string value = string.Empty;
         if (prop != null)
@@ -381,7 +381,7 @@ public partial class Scan_ExposureSetting : System.Web.UI.Page
         {
             key = string.Empty;
             prop.GetPropList("exposure-mode", ref key, i);
-            string path = Server.MapPath(("../Images_mfp/" + key + ".png"));
+            string path = Server.MapPath("../Images_mfp/" + key + ".png");
             // Building stops at the first mode that has no image file, so later array entries stay
             // null. The click handler skips null entries.
             if (File.Exists(path) == false) return;

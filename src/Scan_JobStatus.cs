@@ -32,31 +32,31 @@ public partial class Scan_JobStatus : System.Web.UI.Page
         switch (Request.Params["status"])
         {
             case "JOB_READY":
-                detail = string.Format("<p>{0}</p>", (Resources.ScanStrings.STATUS_READY));
+                detail = string.Format("<p>{0}</p>", Resources.ScanStrings.STATUS_READY);
                 enableCancelButton(false);
                 break;
 
             case "JOB_STARTED":
-                detail = string.Format("<p>{0}</p>", (Resources.ScanStrings.STATUS_STARTED));
+                detail = string.Format("<p>{0}</p>", Resources.ScanStrings.STATUS_STARTED);
                 enableCancelButton(true);
                 enableImageJOBStatus(true);
                 break;
 
             case "JOB_FINISHED":
-                detail = string.Format("<p>{0}</p>", (Resources.ScanStrings.STATUS_FINISHED));
+                detail = string.Format("<p>{0}</p>", Resources.ScanStrings.STATUS_FINISHED);
                 enableCancelButton(true);
                 enableImageJOBStatus(false);
                 metaHttpEquiv.Text = "<meta http-equiv='refresh' content='5;URL=./main.aspx'/>";
                 break;
 
             case "JOB_CANCELED":
-                detail = string.Format("<p>{0}</p>", (Resources.ScanStrings.STATUS_CANCELED));
+                detail = string.Format("<p>{0}</p>", Resources.ScanStrings.STATUS_CANCELED);
                 enableCancelButton(true);
                 enableImageJOBStatus(false);
                 break;
 
             case "JOB_ERROR":
-                detail = string.Format("<p>{0}</p>", (Resources.ScanStrings.ERR_OCCURRED)) + string.Format("<p>{0}</p>", (Resources.ScanStrings.ERR_RETRY));
+                detail = string.Format("<p>{0}</p>", Resources.ScanStrings.ERR_OCCURRED) + string.Format("<p>{0}</p>", Resources.ScanStrings.ERR_RETRY);
                 enableCancelButton(true);
                 enableImageJOBStatus(false);
                 break;

@@ -51,7 +51,7 @@ public class Scan_Preview : System.Web.UI.Page
 
         if (prop == null)
         {
-            string sessionId = Util.GetSessionID(Request.Params["UISessionId"]); ; //MFPへのセッションID取得
+            string sessionId = Util.GetSessionID(Request.Params["UISessionId"]); //MFPへのセッションID取得
             // Loads the session store only when it holds no sessions, so it is not reloaded on
             // every request.
             if (ScanUISession.GetSessionCount() < 1)
