@@ -33,11 +33,11 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
     
     protected string PUVersion = Helper.ConfigFileInfo.GetPUVersion();
     
-    protected string str_item_label1 = string.Empty;
+    protected string str_format_label = string.Empty;
     
-    protected string str_item_label2 = string.Empty;
+    protected string str_compression_label = string.Empty;
     
-    protected string str_item_label3 = string.Empty;
+    protected string str_pdf_password_label = string.Empty;
     
     protected void Page_Load(object sender, System.EventArgs e) {
         litPUVersion.Text = this.PUVersion;
@@ -45,17 +45,17 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         {
             this.id_Label_Title.Text = global::Resources.ScanStrings.FILE_FORMAT_SETTING_LABEL;
         }
-        if (string.IsNullOrEmpty(str_item_label1))
+        if (string.IsNullOrEmpty(str_format_label))
         {
-            str_item_label1 = global::Resources.ScanStrings.FILE_FORMAT_LABEL;
+            str_format_label = global::Resources.ScanStrings.FILE_FORMAT_LABEL;
         }
-        if (string.IsNullOrEmpty(str_item_label2))
+        if (string.IsNullOrEmpty(str_compression_label))
         {
-            str_item_label2 = global::Resources.ScanStrings.FILE_COMP_LABEL;
+            str_compression_label = global::Resources.ScanStrings.FILE_COMP_LABEL;
         }
-        if (string.IsNullOrEmpty(str_item_label3))
+        if (string.IsNullOrEmpty(str_pdf_password_label))
         {
-            str_item_label3 = global::Resources.ScanStrings.FILE_ENCRYPT_PDF_PASS_LABEL;
+            str_pdf_password_label = global::Resources.ScanStrings.FILE_ENCRYPT_PDF_PASS_LABEL;
         }
 
         if (prop == null)
@@ -100,7 +100,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
     private void CreateEncryptPDFPassInput()
     {
         this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_encpdfpass><br />" +
-                "<br />" + str_item_label3 + "<br />"));
+                "<br />" + str_pdf_password_label + "<br />"));
 
         encpdfpass_tbox = new TextBox();
         // Password mode does not render the typed text back to the page, so the box is empty after
@@ -139,7 +139,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         string curFormat = string.Empty;
         prop.GetProp("file-format", ref curFormat);
 
-        this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_format>" + str_item_label1 + "<br />"));
+        this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_format>" + str_format_label + "<br />"));
         file_btns = new Button[formatCount];
         for (int i = 0; i < formatCount; ++i) {
             valueStr = string.Empty;
@@ -208,7 +208,7 @@ public class Scan_FileFormatSetting : Page, System.Web.SessionState.IRequiresSes
         string curCompression = string.Empty;
         prop.GetProp("compression", ref curCompression);
 
-        this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_compression>" + str_item_label2 + "<br />"));
+        this.plControls.Controls.Add(new System.Web.UI.LiteralControl("<div id=id_div_compression>" + str_compression_label + "<br />"));
         comp_btns = new Button[compressionCount];
         for (int i = 0; i < compressionCount; ++i) {
             valueStr = string.Empty;
