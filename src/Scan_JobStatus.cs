@@ -82,7 +82,7 @@ public partial class Scan_JobStatus : System.Web.UI.Page
 
             prop = new JobSettableProp(session);
 
-            activeStyleSheet.Text = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", (session.css_file));
+            activeStyleSheet.Text = string.Format("<link rel='stylesheet' type='text/css' href='../Css_mfp/{0}.css'>", session.css_file);
             metaHttpEquiv.Text = string.Empty;
         }
         base.OnInit(e);
